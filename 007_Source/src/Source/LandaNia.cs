@@ -1,0 +1,2517 @@
+using System;
+using Crestron.SimplSharp;
+using Crestron.Logos.SplusLibrary;
+using Crestron.Logos.SplusObjects;
+
+namespace UserModule_LANDANIA
+{
+    public class UserModuleClass_LANDANIA : SplusObject
+    {
+        static CCriticalSection g_criticalSection = new CCriticalSection();
+        
+        private const uint BLACKOUT__DigitalInput__ = 0;
+        private const uint UNBLACKOUT__DigitalInput__ = 1;
+        private const uint SAVEASDEFAULT__DigitalInput__ = 2;
+        private const uint REBOOTDEVICE__DigitalInput__ = 3;
+        private const uint FACTORYDEFAULT__DigitalInput__ = 4;
+        private const uint POLLALL__DigitalInput__ = 5;
+        private const uint DEBUG__DigitalInput__ = 6;
+        private const uint PAN_COUNTERCLOCKWISE__DigitalInput__ = 7;
+        private const uint PAN_CLOCKWISE__DigitalInput__ = 8;
+        private const uint TILT_UP__DigitalInput__ = 9;
+        private const uint TILT_DOWN__DigitalInput__ = 10;
+        private const uint RECALL_PRESET_VALUE__DigitalInput__ = 11;
+        private const uint SAVE_PRESET_VALUE__DigitalInput__ = 12;
+        private const uint SWAP_VIDEO__DigitalInput__ = 13;
+        private const uint SET_INPUT_2_USB__DigitalInput__ = 14;
+        private const uint SET_INPUT_2_HDMI__DigitalInput__ = 15;
+        private const uint LAYOUT__AnalogSerialInput__ = 0;
+        private const uint INPUT1_INVERSION__AnalogSerialInput__ = 1;
+        private const uint INPUT2_INVERSION__AnalogSerialInput__ = 2;
+        private const uint INPUT3_INVERSION__AnalogSerialInput__ = 3;
+        private const uint PTZ_CAM_INPUT_VALUE__AnalogSerialInput__ = 4;
+        private const uint ZOOM_VALUE__AnalogSerialInput__ = 5;
+        private const uint PRESET_VALUE__AnalogSerialInput__ = 6;
+        private const uint USB1_IN_LEVEL__AnalogSerialInput__ = 7;
+        private const uint USB2_IN_LEVEL__AnalogSerialInput__ = 8;
+        private const uint HDMI_IN_LEVEL__AnalogSerialInput__ = 9;
+        private const uint ANALOG_IN_LEVEL__AnalogSerialInput__ = 10;
+        private const uint ANALOG_OUT_LEVEL__AnalogSerialInput__ = 11;
+        private const uint USB1_OUT_LEVEL__AnalogSerialInput__ = 12;
+        private const uint USB2_OUT_LEVEL__AnalogSerialInput__ = 13;
+        private const uint HDMI_OUT_LEVEL__AnalogSerialInput__ = 14;
+        private const uint AOUT_HDMI_SOURCE__AnalogSerialInput__ = 15;
+        private const uint AOUT_ANALOG_SOURCE__AnalogSerialInput__ = 16;
+        private const uint AOUT_USB1_SOURCE__AnalogSerialInput__ = 17;
+        private const uint AOUT_USB2_SOURCE__AnalogSerialInput__ = 18;
+        private const uint RX__DOLLAR____AnalogSerialInput__ = 19;
+        private const uint BLACKOUT_FB__DigitalOutput__ = 0;
+        private const uint ACK_FB__DigitalOutput__ = 1;
+        private const uint NACK_FB__DigitalOutput__ = 2;
+        private const uint READYTOPOLL__DigitalOutput__ = 3;
+        private const uint LAYOUT_FB__AnalogSerialOutput__ = 0;
+        private const uint DEVICEID_FB__AnalogSerialOutput__ = 1;
+        private const uint USB1_IN_LEVEL_FB__AnalogSerialOutput__ = 2;
+        private const uint USB2_IN_LEVEL_FB__AnalogSerialOutput__ = 3;
+        private const uint HDMI_IN_LEVEL_FB__AnalogSerialOutput__ = 4;
+        private const uint ANALOG_IN_LEVEL_FB__AnalogSerialOutput__ = 5;
+        private const uint ANALOG_OUT_LEVEL_FB__AnalogSerialOutput__ = 6;
+        private const uint USB1_OUT_LEVEL_FB__AnalogSerialOutput__ = 7;
+        private const uint USB2_OUT_LEVEL_FB__AnalogSerialOutput__ = 8;
+        private const uint HDMI_OUT_LEVEL_FB__AnalogSerialOutput__ = 9;
+        private const uint INPUT1_INVERSION_FB__AnalogSerialOutput__ = 10;
+        private const uint INPUT2_INVERSION_FB__AnalogSerialOutput__ = 11;
+        private const uint INPUT3_INVERSION_FB__AnalogSerialOutput__ = 12;
+        private const uint AOUT_HDMI_SOURCE_FB__AnalogSerialOutput__ = 13;
+        private const uint AOUT_ANALOG_SOURCE_FB__AnalogSerialOutput__ = 14;
+        private const uint AOUT_USB1_SOURCE_FB__AnalogSerialOutput__ = 15;
+        private const uint AOUT_USB2_SOURCE_FB__AnalogSerialOutput__ = 16;
+        private const uint TX__DOLLAR____AnalogSerialOutput__ = 17;
+        private const uint STREAMERAPP_VERSION__AnalogSerialOutput__ = 18;
+        private const uint FX3_FIRMWARE__AnalogSerialOutput__ = 19;
+        private const uint FPGA_FIRMWARE__AnalogSerialOutput__ = 20;
+        private const uint EDID__AnalogSerialOutput__ = 21;
+        private const uint KEYPAD__AnalogSerialOutput__ = 22;
+        private const uint SOURCE1_RESOLUTION__AnalogSerialOutput__ = 23;
+        private const uint SOURCE2_RESOLUTION__AnalogSerialOutput__ = 24;
+        private const uint SOURCE3_RESOLUTION__AnalogSerialOutput__ = 25;
+        private const uint IP_ADDRESS__AnalogSerialOutput__ = 26;
+        private const uint MAC_ADDRESS__AnalogSerialOutput__ = 27;
+        private const uint SUBNET_MASK__AnalogSerialOutput__ = 28;
+        private const uint CONTROL__Parameter__ = 10;
+        
+        DigitalInput BLACKOUT;
+        DigitalInput UNBLACKOUT;
+        DigitalInput SAVEASDEFAULT;
+        DigitalInput REBOOTDEVICE;
+        DigitalInput FACTORYDEFAULT;
+        DigitalInput POLLALL;
+        DigitalInput DEBUG;
+        DigitalInput PAN_COUNTERCLOCKWISE;
+        DigitalInput PAN_CLOCKWISE;
+        DigitalInput TILT_UP;
+        DigitalInput TILT_DOWN;
+        DigitalInput RECALL_PRESET_VALUE;
+        DigitalInput SAVE_PRESET_VALUE;
+        DigitalInput SWAP_VIDEO;
+        DigitalInput SET_INPUT_2_USB;
+        DigitalInput SET_INPUT_2_HDMI;
+        AnalogInput LAYOUT;
+        AnalogInput INPUT1_INVERSION;
+        AnalogInput INPUT2_INVERSION;
+        AnalogInput INPUT3_INVERSION;
+        AnalogInput PTZ_CAM_INPUT_VALUE;
+        AnalogInput ZOOM_VALUE;
+        AnalogInput PRESET_VALUE;
+        AnalogInput USB1_IN_LEVEL;
+        AnalogInput USB2_IN_LEVEL;
+        AnalogInput HDMI_IN_LEVEL;
+        AnalogInput ANALOG_IN_LEVEL;
+        AnalogInput ANALOG_OUT_LEVEL;
+        AnalogInput USB1_OUT_LEVEL;
+        AnalogInput USB2_OUT_LEVEL;
+        AnalogInput HDMI_OUT_LEVEL;
+        AnalogInput AOUT_HDMI_SOURCE;
+        AnalogInput AOUT_ANALOG_SOURCE;
+        AnalogInput AOUT_USB1_SOURCE;
+        AnalogInput AOUT_USB2_SOURCE;
+        BufferInput RX__DOLLAR__;
+        DigitalOutput BLACKOUT_FB;
+        DigitalOutput ACK_FB;
+        DigitalOutput NACK_FB;
+        DigitalOutput READYTOPOLL;
+        AnalogOutput LAYOUT_FB;
+        AnalogOutput DEVICEID_FB;
+        AnalogOutput USB1_IN_LEVEL_FB;
+        AnalogOutput USB2_IN_LEVEL_FB;
+        AnalogOutput HDMI_IN_LEVEL_FB;
+        AnalogOutput ANALOG_IN_LEVEL_FB;
+        AnalogOutput ANALOG_OUT_LEVEL_FB;
+        AnalogOutput USB1_OUT_LEVEL_FB;
+        AnalogOutput USB2_OUT_LEVEL_FB;
+        AnalogOutput HDMI_OUT_LEVEL_FB;
+        AnalogOutput INPUT1_INVERSION_FB;
+        AnalogOutput INPUT2_INVERSION_FB;
+        AnalogOutput INPUT3_INVERSION_FB;
+        AnalogOutput AOUT_HDMI_SOURCE_FB;
+        AnalogOutput AOUT_ANALOG_SOURCE_FB;
+        AnalogOutput AOUT_USB1_SOURCE_FB;
+        AnalogOutput AOUT_USB2_SOURCE_FB;
+        StringOutput TX__DOLLAR__;
+        StringOutput STREAMERAPP_VERSION;
+        StringOutput FX3_FIRMWARE;
+        StringOutput FPGA_FIRMWARE;
+        StringOutput EDID;
+        StringOutput KEYPAD;
+        StringOutput SOURCE1_RESOLUTION;
+        StringOutput SOURCE2_RESOLUTION;
+        StringOutput SOURCE3_RESOLUTION;
+        StringOutput IP_ADDRESS;
+        StringOutput MAC_ADDRESS;
+        StringOutput SUBNET_MASK;
+        UShortParameter CONTROL;
+        ushort TWOSERIESSEMAPHORE = 0;
+        CrestronString D1;
+        CrestronString D2;
+        CrestronString SDELIMITER;
+        CrestronString SPAYLOADSEPARATOR;
+        CrestronString SPARAMETERSEPARATOR;
+        WaitFunction POLLWAIT_Callback;
+        WaitFunction __SPLS_TMPVAR__WAITLABEL_2___Callback;
+        SplusNVRAM _SplusNVRAM = null;
+        private CrestronString EXTRACTRESPONSETYPE ( SplusExecutionContext __context__, CrestronString SRCSTRING ) 
+            { 
+            CrestronString RESULT;
+            RESULT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 64, this );
+            
+            
+            __context__.SourceCodeLine = 106;
+            RESULT . UpdateValue ( Functions.Left (  SRCSTRING ,  (int) ( (Functions.Find( SPAYLOADSEPARATOR , SRCSTRING ) - 1) )  )  ) ; 
+            __context__.SourceCodeLine = 107;
+            if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                {
+                __context__.SourceCodeLine = 109;
+                Trace( "Response {0} is of type {1}", SRCSTRING , RESULT ) ; 
+                }
+            
+            __context__.SourceCodeLine = 111;
+            return ( RESULT ) ; 
+            
+            }
+            
+        private short EIGHTBIT_UNDO_TWOS_COMPLEMENT ( SplusExecutionContext __context__, ushort X ) 
+            { 
+            ushort RESULT = 0;
+            
+            
+            __context__.SourceCodeLine = 120;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (X >= 0) ) && Functions.TestForTrue ( Functions.BoolToInt (X <= 127) ) ))  ) ) 
+                { 
+                __context__.SourceCodeLine = 122;
+                RESULT = (ushort) ( X ) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 124;
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (X > 127) ) && Functions.TestForTrue ( Functions.BoolToInt (X <= 255) ) ))  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 126;
+                    RESULT = (ushort) ( Functions.ToSignedLongInteger( -( 1 ) ) * (256 - X) ) ; 
+                    } 
+                
+                }
+            
+            __context__.SourceCodeLine = 128;
+            return (short)( RESULT) ; 
+            
+            }
+            
+        private ushort EIGHTBIT_TWOS_COMPLEMENT ( SplusExecutionContext __context__, short X ) 
+            { 
+            ushort RESULT = 0;
+            
+            
+            __context__.SourceCodeLine = 134;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (X >= 0) )  ) ) 
+                {
+                __context__.SourceCodeLine = 136;
+                RESULT = (ushort) ( X ) ; 
+                }
+            
+            else 
+                {
+                __context__.SourceCodeLine = 140;
+                RESULT = (ushort) ( X + 256 ) ; 
+                }
+            
+            __context__.SourceCodeLine = 142;
+            return (ushort)( RESULT) ; 
+            
+            }
+            
+        private CrestronString EXTRACTPAYLOAD ( SplusExecutionContext __context__, CrestronString SRCSTRING ) 
+            { 
+            CrestronString RESULT;
+            RESULT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 128, this );
+            
+            ushort BEGINIDX = 0;
+            
+            ushort ENDIDX = 0;
+            
+            
+            __context__.SourceCodeLine = 151;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.Find( SPAYLOADSEPARATOR , SRCSTRING ) > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt (Functions.Find( SDELIMITER , Functions.Right( SRCSTRING , 2 ) ) > 0) ) ))  ) ) 
+                {
+                __context__.SourceCodeLine = 153;
+                BEGINIDX = (ushort) ( Functions.Find( SPAYLOADSEPARATOR , SRCSTRING ) + Functions.Length( SPAYLOADSEPARATOR ) ) ; 
+                __context__.SourceCodeLine = 154;
+                ENDIDX = (ushort) ( Functions.Length( SRCSTRING ) - Functions.Length( SDELIMITER ) ) ; 
+                __context__.SourceCodeLine = 155;
+                RESULT  .UpdateValue ( Functions.Mid (  SRCSTRING ,  (int) ( BEGINIDX ) ,  (int) ( ((ENDIDX - BEGINIDX) + 1) )  )  ) ; 
+                }
+            
+            __context__.SourceCodeLine = 161;
+            if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                {
+                __context__.SourceCodeLine = 163;
+                Trace( "Payload of {0} is {1}", SRCSTRING , RESULT ) ; 
+                }
+            
+            __context__.SourceCodeLine = 165;
+            return ( RESULT ) ; 
+            
+            }
+            
+        private void HANDLEGATHEREDRESPONSE ( SplusExecutionContext __context__, CrestronString SRCSTRING ) 
+            { 
+            CrestronString RESPONSETYPE;
+            RESPONSETYPE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 64, this );
+            
+            CrestronString PAYLOAD;
+            PAYLOAD  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 128, this );
+            
+            
+            __context__.SourceCodeLine = 173;
+            RESPONSETYPE  .UpdateValue ( EXTRACTRESPONSETYPE (  __context__ , SRCSTRING)  ) ; 
+            __context__.SourceCodeLine = 174;
+            PAYLOAD  .UpdateValue ( EXTRACTPAYLOAD (  __context__ , SRCSTRING)  ) ; 
+            __context__.SourceCodeLine = 176;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "VIEW" ))  ) ) 
+                { 
+                __context__.SourceCodeLine = 178;
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "S1" ))  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 180;
+                    LAYOUT_FB . Value = (ushort) ( 1 ) ; 
+                    } 
+                
+                else 
+                    {
+                    __context__.SourceCodeLine = 182;
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "S2" ))  ) ) 
+                        { 
+                        __context__.SourceCodeLine = 184;
+                        LAYOUT_FB . Value = (ushort) ( 2 ) ; 
+                        } 
+                    
+                    else 
+                        {
+                        __context__.SourceCodeLine = 186;
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "TB1" ))  ) ) 
+                            { 
+                            __context__.SourceCodeLine = 188;
+                            LAYOUT_FB . Value = (ushort) ( 11 ) ; 
+                            } 
+                        
+                        else 
+                            {
+                            __context__.SourceCodeLine = 190;
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "TB2" ))  ) ) 
+                                { 
+                                __context__.SourceCodeLine = 192;
+                                LAYOUT_FB . Value = (ushort) ( 12 ) ; 
+                                } 
+                            
+                            else 
+                                {
+                                __context__.SourceCodeLine = 194;
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "BS1" ))  ) ) 
+                                    { 
+                                    __context__.SourceCodeLine = 196;
+                                    LAYOUT_FB . Value = (ushort) ( 21 ) ; 
+                                    } 
+                                
+                                else 
+                                    {
+                                    __context__.SourceCodeLine = 198;
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "BS2" ))  ) ) 
+                                        { 
+                                        __context__.SourceCodeLine = 200;
+                                        LAYOUT_FB . Value = (ushort) ( 22 ) ; 
+                                        } 
+                                    
+                                    else 
+                                        {
+                                        __context__.SourceCodeLine = 202;
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPTR1" ))  ) ) 
+                                            { 
+                                            __context__.SourceCodeLine = 204;
+                                            LAYOUT_FB . Value = (ushort) ( 31 ) ; 
+                                            } 
+                                        
+                                        else 
+                                            {
+                                            __context__.SourceCodeLine = 206;
+                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPTR2" ))  ) ) 
+                                                { 
+                                                __context__.SourceCodeLine = 208;
+                                                LAYOUT_FB . Value = (ushort) ( 32 ) ; 
+                                                } 
+                                            
+                                            else 
+                                                {
+                                                __context__.SourceCodeLine = 210;
+                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPTL1" ))  ) ) 
+                                                    { 
+                                                    __context__.SourceCodeLine = 212;
+                                                    LAYOUT_FB . Value = (ushort) ( 41 ) ; 
+                                                    } 
+                                                
+                                                else 
+                                                    {
+                                                    __context__.SourceCodeLine = 214;
+                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPTL2" ))  ) ) 
+                                                        { 
+                                                        __context__.SourceCodeLine = 216;
+                                                        LAYOUT_FB . Value = (ushort) ( 42 ) ; 
+                                                        } 
+                                                    
+                                                    else 
+                                                        {
+                                                        __context__.SourceCodeLine = 218;
+                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPBR1" ))  ) ) 
+                                                            { 
+                                                            __context__.SourceCodeLine = 220;
+                                                            LAYOUT_FB . Value = (ushort) ( 51 ) ; 
+                                                            } 
+                                                        
+                                                        else 
+                                                            {
+                                                            __context__.SourceCodeLine = 222;
+                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPBR2" ))  ) ) 
+                                                                { 
+                                                                __context__.SourceCodeLine = 224;
+                                                                LAYOUT_FB . Value = (ushort) ( 52 ) ; 
+                                                                } 
+                                                            
+                                                            else 
+                                                                {
+                                                                __context__.SourceCodeLine = 226;
+                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPBL1" ))  ) ) 
+                                                                    { 
+                                                                    __context__.SourceCodeLine = 228;
+                                                                    LAYOUT_FB . Value = (ushort) ( 61 ) ; 
+                                                                    } 
+                                                                
+                                                                else 
+                                                                    {
+                                                                    __context__.SourceCodeLine = 230;
+                                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "PPBL2" ))  ) ) 
+                                                                        { 
+                                                                        __context__.SourceCodeLine = 232;
+                                                                        LAYOUT_FB . Value = (ushort) ( 62 ) ; 
+                                                                        } 
+                                                                    
+                                                                    else 
+                                                                        {
+                                                                        __context__.SourceCodeLine = 234;
+                                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "SS1" ))  ) ) 
+                                                                            { 
+                                                                            __context__.SourceCodeLine = 236;
+                                                                            LAYOUT_FB . Value = (ushort) ( 71 ) ; 
+                                                                            } 
+                                                                        
+                                                                        else 
+                                                                            {
+                                                                            __context__.SourceCodeLine = 238;
+                                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( PAYLOAD == "SS2" ))  ) ) 
+                                                                                { 
+                                                                                __context__.SourceCodeLine = 240;
+                                                                                LAYOUT_FB . Value = (ushort) ( 72 ) ; 
+                                                                                } 
+                                                                            
+                                                                            }
+                                                                        
+                                                                        }
+                                                                    
+                                                                    }
+                                                                
+                                                                }
+                                                            
+                                                            }
+                                                        
+                                                        }
+                                                    
+                                                    }
+                                                
+                                                }
+                                            
+                                            }
+                                        
+                                        }
+                                    
+                                    }
+                                
+                                }
+                            
+                            }
+                        
+                        }
+                    
+                    }
+                
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 243;
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "BLACK" ))  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 245;
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.Find( "disabled" , SRCSTRING ) > 0) )  ) ) 
+                        { 
+                        __context__.SourceCodeLine = 247;
+                        BLACKOUT_FB . Value = (ushort) ( 0 ) ; 
+                        } 
+                    
+                    else 
+                        {
+                        __context__.SourceCodeLine = 249;
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.Find( "enabled" , SRCSTRING ) > 0) )  ) ) 
+                            { 
+                            __context__.SourceCodeLine = 251;
+                            BLACKOUT_FB . Value = (ushort) ( 1 ) ; 
+                            } 
+                        
+                        }
+                    
+                    } 
+                
+                else 
+                    {
+                    __context__.SourceCodeLine = 254;
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "StreamerApp" ))  ) ) 
+                        { 
+                        __context__.SourceCodeLine = 256;
+                        STREAMERAPP_VERSION  .UpdateValue ( PAYLOAD  ) ; 
+                        } 
+                    
+                    else 
+                        {
+                        __context__.SourceCodeLine = 258;
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "DeviceID" ))  ) ) 
+                            { 
+                            __context__.SourceCodeLine = 260;
+                            DEVICEID_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                            } 
+                        
+                        else 
+                            {
+                            __context__.SourceCodeLine = 262;
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "FX3" ))  ) ) 
+                                { 
+                                __context__.SourceCodeLine = 264;
+                                FX3_FIRMWARE  .UpdateValue ( PAYLOAD  ) ; 
+                                } 
+                            
+                            else 
+                                {
+                                __context__.SourceCodeLine = 266;
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "FPGA" ))  ) ) 
+                                    { 
+                                    __context__.SourceCodeLine = 268;
+                                    FPGA_FIRMWARE  .UpdateValue ( PAYLOAD  ) ; 
+                                    } 
+                                
+                                else 
+                                    {
+                                    __context__.SourceCodeLine = 270;
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "EDID" ))  ) ) 
+                                        { 
+                                        __context__.SourceCodeLine = 272;
+                                        EDID  .UpdateValue ( PAYLOAD  ) ; 
+                                        } 
+                                    
+                                    else 
+                                        {
+                                        __context__.SourceCodeLine = 274;
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "KEYPAD" ))  ) ) 
+                                            { 
+                                            __context__.SourceCodeLine = 276;
+                                            KEYPAD  .UpdateValue ( PAYLOAD  ) ; 
+                                            } 
+                                        
+                                        else 
+                                            {
+                                            __context__.SourceCodeLine = 279;
+                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "Input 1" ))  ) ) 
+                                                { 
+                                                __context__.SourceCodeLine = 281;
+                                                SOURCE1_RESOLUTION  .UpdateValue ( PAYLOAD  ) ; 
+                                                } 
+                                            
+                                            else 
+                                                {
+                                                __context__.SourceCodeLine = 283;
+                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "Input 2" ))  ) ) 
+                                                    { 
+                                                    __context__.SourceCodeLine = 285;
+                                                    SOURCE2_RESOLUTION  .UpdateValue ( PAYLOAD  ) ; 
+                                                    } 
+                                                
+                                                else 
+                                                    {
+                                                    __context__.SourceCodeLine = 287;
+                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "Input 3" ))  ) ) 
+                                                        { 
+                                                        __context__.SourceCodeLine = 289;
+                                                        SOURCE3_RESOLUTION  .UpdateValue ( PAYLOAD  ) ; 
+                                                        } 
+                                                    
+                                                    else 
+                                                        {
+                                                        __context__.SourceCodeLine = 292;
+                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "IP" ))  ) ) 
+                                                            { 
+                                                            __context__.SourceCodeLine = 294;
+                                                            IP_ADDRESS  .UpdateValue ( PAYLOAD  ) ; 
+                                                            } 
+                                                        
+                                                        else 
+                                                            {
+                                                            __context__.SourceCodeLine = 296;
+                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "NETMASK" ))  ) ) 
+                                                                { 
+                                                                __context__.SourceCodeLine = 298;
+                                                                SUBNET_MASK  .UpdateValue ( PAYLOAD  ) ; 
+                                                                } 
+                                                            
+                                                            else 
+                                                                {
+                                                                __context__.SourceCodeLine = 300;
+                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "MAC" ))  ) ) 
+                                                                    { 
+                                                                    __context__.SourceCodeLine = 302;
+                                                                    MAC_ADDRESS  .UpdateValue ( PAYLOAD  ) ; 
+                                                                    } 
+                                                                
+                                                                else 
+                                                                    {
+                                                                    __context__.SourceCodeLine = 305;
+                                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AIN1" ))  ) ) 
+                                                                        { 
+                                                                        __context__.SourceCodeLine = 307;
+                                                                        USB1_IN_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                        } 
+                                                                    
+                                                                    else 
+                                                                        {
+                                                                        __context__.SourceCodeLine = 309;
+                                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AIN2" ))  ) ) 
+                                                                            { 
+                                                                            __context__.SourceCodeLine = 311;
+                                                                            USB2_IN_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                            } 
+                                                                        
+                                                                        else 
+                                                                            {
+                                                                            __context__.SourceCodeLine = 313;
+                                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AIN3" ))  ) ) 
+                                                                                { 
+                                                                                __context__.SourceCodeLine = 315;
+                                                                                HDMI_IN_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                                } 
+                                                                            
+                                                                            else 
+                                                                                {
+                                                                                __context__.SourceCodeLine = 317;
+                                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AIN4" ))  ) ) 
+                                                                                    { 
+                                                                                    __context__.SourceCodeLine = 319;
+                                                                                    ANALOG_IN_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                                    } 
+                                                                                
+                                                                                else 
+                                                                                    {
+                                                                                    __context__.SourceCodeLine = 322;
+                                                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUT1" ))  ) ) 
+                                                                                        { 
+                                                                                        __context__.SourceCodeLine = 324;
+                                                                                        ANALOG_OUT_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                                        } 
+                                                                                    
+                                                                                    else 
+                                                                                        {
+                                                                                        __context__.SourceCodeLine = 326;
+                                                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUT2" ))  ) ) 
+                                                                                            { 
+                                                                                            __context__.SourceCodeLine = 328;
+                                                                                            USB1_OUT_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                                            } 
+                                                                                        
+                                                                                        else 
+                                                                                            {
+                                                                                            __context__.SourceCodeLine = 330;
+                                                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUT3" ))  ) ) 
+                                                                                                { 
+                                                                                                __context__.SourceCodeLine = 332;
+                                                                                                USB2_OUT_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                                                } 
+                                                                                            
+                                                                                            else 
+                                                                                                {
+                                                                                                __context__.SourceCodeLine = 334;
+                                                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUT4" ))  ) ) 
+                                                                                                    { 
+                                                                                                    __context__.SourceCodeLine = 336;
+                                                                                                    HDMI_OUT_LEVEL_FB . Value = (ushort) ( EIGHTBIT_UNDO_TWOS_COMPLEMENT( __context__ , (Functions.Atoi( PAYLOAD ))) ) ; 
+                                                                                                    } 
+                                                                                                
+                                                                                                else 
+                                                                                                    {
+                                                                                                    __context__.SourceCodeLine = 339;
+                                                                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "INV1" ))  ) ) 
+                                                                                                        { 
+                                                                                                        __context__.SourceCodeLine = 341;
+                                                                                                        INPUT1_INVERSION_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                                                                                                        } 
+                                                                                                    
+                                                                                                    else 
+                                                                                                        {
+                                                                                                        __context__.SourceCodeLine = 343;
+                                                                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "INV2" ))  ) ) 
+                                                                                                            { 
+                                                                                                            __context__.SourceCodeLine = 345;
+                                                                                                            INPUT2_INVERSION_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                                                                                                            } 
+                                                                                                        
+                                                                                                        else 
+                                                                                                            {
+                                                                                                            __context__.SourceCodeLine = 347;
+                                                                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "INV3" ))  ) ) 
+                                                                                                                { 
+                                                                                                                __context__.SourceCodeLine = 349;
+                                                                                                                INPUT3_INVERSION_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                                                                                                                } 
+                                                                                                            
+                                                                                                            else 
+                                                                                                                {
+                                                                                                                __context__.SourceCodeLine = 351;
+                                                                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUTHDMI" ))  ) ) 
+                                                                                                                    { 
+                                                                                                                    __context__.SourceCodeLine = 353;
+                                                                                                                    AOUT_HDMI_SOURCE_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                                                                                                                    } 
+                                                                                                                
+                                                                                                                else 
+                                                                                                                    {
+                                                                                                                    __context__.SourceCodeLine = 355;
+                                                                                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUTANALOG" ))  ) ) 
+                                                                                                                        { 
+                                                                                                                        __context__.SourceCodeLine = 357;
+                                                                                                                        AOUT_ANALOG_SOURCE_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                                                                                                                        } 
+                                                                                                                    
+                                                                                                                    else 
+                                                                                                                        {
+                                                                                                                        __context__.SourceCodeLine = 359;
+                                                                                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUTUSB1" ))  ) ) 
+                                                                                                                            { 
+                                                                                                                            __context__.SourceCodeLine = 361;
+                                                                                                                            AOUT_USB1_SOURCE_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                                                                                                                            } 
+                                                                                                                        
+                                                                                                                        else 
+                                                                                                                            {
+                                                                                                                            __context__.SourceCodeLine = 363;
+                                                                                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( RESPONSETYPE == "AOUTUSB2" ))  ) ) 
+                                                                                                                                { 
+                                                                                                                                __context__.SourceCodeLine = 365;
+                                                                                                                                AOUT_USB2_SOURCE_FB . Value = (ushort) ( Functions.Atoi( PAYLOAD ) ) ; 
+                                                                                                                                } 
+                                                                                                                            
+                                                                                                                            }
+                                                                                                                        
+                                                                                                                        }
+                                                                                                                    
+                                                                                                                    }
+                                                                                                                
+                                                                                                                }
+                                                                                                            
+                                                                                                            }
+                                                                                                        
+                                                                                                        }
+                                                                                                    
+                                                                                                    }
+                                                                                                
+                                                                                                }
+                                                                                            
+                                                                                            }
+                                                                                        
+                                                                                        }
+                                                                                    
+                                                                                    }
+                                                                                
+                                                                                }
+                                                                            
+                                                                            }
+                                                                        
+                                                                        }
+                                                                    
+                                                                    }
+                                                                
+                                                                }
+                                                            
+                                                            }
+                                                        
+                                                        }
+                                                    
+                                                    }
+                                                
+                                                }
+                                            
+                                            }
+                                        
+                                        }
+                                    
+                                    }
+                                
+                                }
+                            
+                            }
+                        
+                        }
+                    
+                    }
+                
+                }
+            
+            
+            }
+            
+        private void SEND ( SplusExecutionContext __context__, CrestronString COMMAND ) 
+            { 
+            
+            __context__.SourceCodeLine = 371;
+            MakeString ( TX__DOLLAR__ , "{0}{1}{2}", D1 , COMMAND , D2 ) ; 
+            
+            }
+            
+        private void POLL ( SplusExecutionContext __context__ ) 
+            { 
+            
+            __context__.SourceCodeLine = 376;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( READYTOPOLL  .Value == 1 ))  ) ) 
+                { 
+                __context__.SourceCodeLine = 378;
+                READYTOPOLL . Value = (ushort) ( 0 ) ; 
+                __context__.SourceCodeLine = 379;
+                SEND (  __context__ , "GET") ; 
+                __context__.SourceCodeLine = 380;
+                CreateWait ( "POLLWAIT" , 1000 , POLLWAIT_Callback ) ;
+                }
+            
+            
+            }
+            
+        public void POLLWAIT_CallbackFn( object stateInfo )
+        {
+        
+            try
+            {
+                Wait __LocalWait__ = (Wait)stateInfo;
+                SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
+                __LocalWait__.RemoveFromList();
+                
+            
+            __context__.SourceCodeLine = 382;
+            READYTOPOLL . Value = (ushort) ( 1 ) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler(); }
+            
+        }
+        
+        private void PARSE ( SplusExecutionContext __context__ ) 
+            { 
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 197, this );
+            
+            
+            __context__.SourceCodeLine = 431;
+            try 
+                { 
+                __context__.SourceCodeLine = 441;
+                STEMP  .UpdateValue ( Functions.Gather ( "\n" , RX__DOLLAR__ )  ) ; 
+                __context__.SourceCodeLine = 442;
+                CancelWait ( "POLLWAIT" ) ; 
+                __context__.SourceCodeLine = 443;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 445;
+                    Trace( "sTemp={0}", STEMP ) ; 
+                    __context__.SourceCodeLine = 446;
+                    Trace( "length of buffer: {0:d}", (ushort)( Functions.Length( RX__DOLLAR__ ) )) ; 
+                    }
+                
+                __context__.SourceCodeLine = 449;
+                if ( Functions.TestForTrue  ( ( Functions.Find( SPAYLOADSEPARATOR , STEMP ))  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 451;
+                    HANDLEGATHEREDRESPONSE (  __context__ , STEMP) ; 
+                    } 
+                
+                else 
+                    {
+                    __context__.SourceCodeLine = 453;
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( STEMP == "ACK\r\n" ))  ) ) 
+                        { 
+                        __context__.SourceCodeLine = 455;
+                        Functions.Pulse ( 10, ACK_FB ) ; 
+                        } 
+                    
+                    else 
+                        {
+                        __context__.SourceCodeLine = 457;
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt( STEMP == "NACK\r\n" ))  ) ) 
+                            { 
+                            __context__.SourceCodeLine = 459;
+                            Functions.Pulse ( 10, NACK_FB ) ; 
+                            } 
+                        
+                        }
+                    
+                    }
+                
+                __context__.SourceCodeLine = 461;
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( READYTOPOLL  .Value == 0 ) ) && Functions.TestForTrue( Functions.BoolToInt( STEMP == "ACK\r\n" )) ))  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 463;
+                    READYTOPOLL . Value = (ushort) ( 1 ) ; 
+                    } 
+                
+                
+                } 
+            
+            catch (Exception __splus_exception__)
+                {
+                SimplPlusException __splus_exceptionobj__ = new SimplPlusException( __splus_exception__, this );
+                __context__.SourceCodeLine = 468;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 470;
+                    Trace( "Error in try-catch block.") ; 
+                    } 
+                
+                } 
+            
+            
+            }
+            
+        object RX__DOLLAR___OnChange_0 ( Object __EventInfo__ )
+        
+            { 
+            try
+            {
+                SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+                SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+                __context__.SourceCodeLine = 501;
+                while ( Functions.TestForTrue  ( ( 1)  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 503;
+                    PARSE (  __context__ ) ; 
+                    __context__.SourceCodeLine = 501;
+                    } 
+                
+                
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object BLACKOUT_OnPush_1 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 510;
+            SEND (  __context__ , "BLK") ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object UNBLACKOUT_OnPush_2 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 514;
+            SEND (  __context__ , "SHW") ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object SWAP_VIDEO_OnPush_3 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 519;
+            SEND (  __context__ , "SW") ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object SAVEASDEFAULT_OnPush_4 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 524;
+            SEND (  __context__ , "SAVE") ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object POLLALL_OnPush_5 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 529;
+            POLL (  __context__ ) ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object REBOOTDEVICE_OnPush_6 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 534;
+            SEND (  __context__ , "RST") ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object FACTORYDEFAULT_OnPush_7 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 539;
+            SEND (  __context__ , "RSTR") ; 
+            __context__.SourceCodeLine = 540;
+            CreateWait ( "__SPLS_TMPVAR__WAITLABEL_2__" , 500 , __SPLS_TMPVAR__WAITLABEL_2___Callback ) ;
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+    public void __SPLS_TMPVAR__WAITLABEL_2___CallbackFn( object stateInfo )
+    {
+    
+        try
+        {
+            Wait __LocalWait__ = (Wait)stateInfo;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
+            __LocalWait__.RemoveFromList();
+            
+        
+        __context__.SourceCodeLine = 542;
+        SEND (  __context__ , "RST") ; 
+        
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler(); }
+        
+    }
+    
+object LAYOUT_OnChange_8 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LAYOUTSTRING;
+            LAYOUTSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 10, this );
+            
+            
+            __context__.SourceCodeLine = 549;
+            ushort __SPLS_TMPVAR__SWTCH_1__ = ((ushort)(LAYOUT  .UshortValue));
+                
+                
+                { 
+                __context__.SourceCodeLine = 553;
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 1 ) ) ) ) 
+                    { 
+                    __context__.SourceCodeLine = 553;
+                    LAYOUTSTRING  .UpdateValue ( "S1"  ) ; 
+                    } 
+                
+                else 
+                    { 
+                    __context__.SourceCodeLine = 557;
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 2 ) ) ) ) 
+                        { 
+                        __context__.SourceCodeLine = 557;
+                        LAYOUTSTRING  .UpdateValue ( "S2"  ) ; 
+                        } 
+                    
+                    else 
+                        { 
+                        __context__.SourceCodeLine = 561;
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 11 ) ) ) ) 
+                            { 
+                            __context__.SourceCodeLine = 561;
+                            LAYOUTSTRING  .UpdateValue ( "TB1"  ) ; 
+                            } 
+                        
+                        else 
+                            { 
+                            __context__.SourceCodeLine = 565;
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 12 ) ) ) ) 
+                                { 
+                                __context__.SourceCodeLine = 565;
+                                LAYOUTSTRING  .UpdateValue ( "TB2"  ) ; 
+                                } 
+                            
+                            else 
+                                { 
+                                __context__.SourceCodeLine = 569;
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 21 ) ) ) ) 
+                                    { 
+                                    __context__.SourceCodeLine = 569;
+                                    LAYOUTSTRING  .UpdateValue ( "BS1"  ) ; 
+                                    } 
+                                
+                                else 
+                                    { 
+                                    __context__.SourceCodeLine = 573;
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 22 ) ) ) ) 
+                                        { 
+                                        __context__.SourceCodeLine = 573;
+                                        LAYOUTSTRING  .UpdateValue ( "BS2"  ) ; 
+                                        } 
+                                    
+                                    else 
+                                        { 
+                                        __context__.SourceCodeLine = 577;
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 31 ) ) ) ) 
+                                            { 
+                                            __context__.SourceCodeLine = 577;
+                                            LAYOUTSTRING  .UpdateValue ( "PPTR1"  ) ; 
+                                            } 
+                                        
+                                        else 
+                                            { 
+                                            __context__.SourceCodeLine = 581;
+                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 32 ) ) ) ) 
+                                                { 
+                                                __context__.SourceCodeLine = 581;
+                                                LAYOUTSTRING  .UpdateValue ( "PPTR2"  ) ; 
+                                                } 
+                                            
+                                            else 
+                                                { 
+                                                __context__.SourceCodeLine = 585;
+                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 41 ) ) ) ) 
+                                                    { 
+                                                    __context__.SourceCodeLine = 585;
+                                                    LAYOUTSTRING  .UpdateValue ( "PPTL1"  ) ; 
+                                                    } 
+                                                
+                                                else 
+                                                    { 
+                                                    __context__.SourceCodeLine = 589;
+                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 42 ) ) ) ) 
+                                                        { 
+                                                        __context__.SourceCodeLine = 589;
+                                                        LAYOUTSTRING  .UpdateValue ( "PPTL2"  ) ; 
+                                                        } 
+                                                    
+                                                    else 
+                                                        { 
+                                                        __context__.SourceCodeLine = 593;
+                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 51 ) ) ) ) 
+                                                            { 
+                                                            __context__.SourceCodeLine = 593;
+                                                            LAYOUTSTRING  .UpdateValue ( "PPBR1"  ) ; 
+                                                            } 
+                                                        
+                                                        else 
+                                                            { 
+                                                            __context__.SourceCodeLine = 597;
+                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 52 ) ) ) ) 
+                                                                { 
+                                                                __context__.SourceCodeLine = 597;
+                                                                LAYOUTSTRING  .UpdateValue ( "PPBR2"  ) ; 
+                                                                } 
+                                                            
+                                                            else 
+                                                                { 
+                                                                __context__.SourceCodeLine = 601;
+                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 61 ) ) ) ) 
+                                                                    { 
+                                                                    __context__.SourceCodeLine = 601;
+                                                                    LAYOUTSTRING  .UpdateValue ( "PPBL1"  ) ; 
+                                                                    } 
+                                                                
+                                                                else 
+                                                                    { 
+                                                                    __context__.SourceCodeLine = 605;
+                                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 62 ) ) ) ) 
+                                                                        { 
+                                                                        __context__.SourceCodeLine = 605;
+                                                                        LAYOUTSTRING  .UpdateValue ( "PPBL2"  ) ; 
+                                                                        } 
+                                                                    
+                                                                    else 
+                                                                        { 
+                                                                        __context__.SourceCodeLine = 609;
+                                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 71 ) ) ) ) 
+                                                                            { 
+                                                                            __context__.SourceCodeLine = 609;
+                                                                            LAYOUTSTRING  .UpdateValue ( "SS1"  ) ; 
+                                                                            } 
+                                                                        
+                                                                        else 
+                                                                            { 
+                                                                            __context__.SourceCodeLine = 613;
+                                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( __SPLS_TMPVAR__SWTCH_1__ == 72 ) ) ) ) 
+                                                                                { 
+                                                                                __context__.SourceCodeLine = 613;
+                                                                                LAYOUTSTRING  .UpdateValue ( "SS2"  ) ; 
+                                                                                } 
+                                                                            
+                                                                            } 
+                                                                        
+                                                                        }
+                                                                    
+                                                                    }
+                                                                
+                                                                }
+                                                            
+                                                            } 
+                                                        
+                                                        }
+                                                    
+                                                    }
+                                                
+                                                }
+                                            
+                                            }
+                                        
+                                        }
+                                    
+                                    }
+                                
+                                }
+                            
+                            }
+                        
+                        }
+                    
+                    }
+                
+                } 
+                
+                __context__.SourceCodeLine = 616;
+                SEND (  __context__ , LAYOUTSTRING) ; 
+                
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object USB1_IN_LEVEL_OnChange_9 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 623;
+            LVL = (short) ( USB1_IN_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 624;
+            LVLSTRING  .UpdateValue ( "AIN1" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 625;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object USB2_IN_LEVEL_OnChange_10 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 631;
+            LVL = (short) ( USB2_IN_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 632;
+            Trace( "{0:d}", (short)( LVL )) ; 
+            __context__.SourceCodeLine = 633;
+            LVLSTRING  .UpdateValue ( "AIN2" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 634;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object HDMI_IN_LEVEL_OnChange_11 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 640;
+            LVL = (short) ( HDMI_IN_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 641;
+            LVLSTRING  .UpdateValue ( "AIN3" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 642;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object ANALOG_IN_LEVEL_OnChange_12 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 648;
+            LVL = (short) ( ANALOG_IN_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 649;
+            LVLSTRING  .UpdateValue ( "AIN4" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 650;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object ANALOG_OUT_LEVEL_OnChange_13 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 657;
+            LVL = (short) ( ANALOG_OUT_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 658;
+            LVLSTRING  .UpdateValue ( "AOUT1" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 659;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object USB1_OUT_LEVEL_OnChange_14 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 665;
+            LVL = (short) ( USB1_OUT_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 666;
+            Trace( "{0:d}", (short)( LVL )) ; 
+            __context__.SourceCodeLine = 667;
+            LVLSTRING  .UpdateValue ( "AOUT2" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 668;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object USB2_OUT_LEVEL_OnChange_15 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 674;
+            LVL = (short) ( USB2_OUT_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 675;
+            LVLSTRING  .UpdateValue ( "AOUT3" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 676;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object HDMI_OUT_LEVEL_OnChange_16 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString LVLSTRING;
+            short LVL = 0;
+            
+            LVLSTRING  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+            
+            
+            __context__.SourceCodeLine = 682;
+            LVL = (short) ( HDMI_OUT_LEVEL  .ShortValue ) ; 
+            __context__.SourceCodeLine = 683;
+            LVLSTRING  .UpdateValue ( "AOUT4" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( EIGHTBIT_TWOS_COMPLEMENT( __context__ , LVL ) ) )  ) ; 
+            __context__.SourceCodeLine = 684;
+            SEND (  __context__ , LVLSTRING) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object PAN_COUNTERCLOCKWISE_OnPush_17 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 691;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 693;
+                STEMP  .UpdateValue ( "PAN" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "-1"  ) ; 
+                __context__.SourceCodeLine = 694;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 698;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 700;
+                    Trace( "Invalid PTZ Cam value for pan operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object PAN_COUNTERCLOCKWISE_OnRelease_18 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 708;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 710;
+                STEMP  .UpdateValue ( "PAN" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "0"  ) ; 
+                __context__.SourceCodeLine = 711;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 715;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 717;
+                    Trace( "Invalid PTZ Cam value for pan operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object PAN_CLOCKWISE_OnPush_19 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 725;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 727;
+                STEMP  .UpdateValue ( "PAN" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "1"  ) ; 
+                __context__.SourceCodeLine = 728;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 732;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 734;
+                    Trace( "Invalid PTZ Cam value for pan operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object PAN_CLOCKWISE_OnRelease_20 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 742;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 744;
+                STEMP  .UpdateValue ( "PAN" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "0"  ) ; 
+                __context__.SourceCodeLine = 745;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 749;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 751;
+                    Trace( "Invalid PTZ Cam value for pan operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object TILT_DOWN_OnPush_21 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 759;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 761;
+                STEMP  .UpdateValue ( "TILT" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "-1"  ) ; 
+                __context__.SourceCodeLine = 762;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 766;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 768;
+                    Trace( "Invalid PTZ Cam value for tilt operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object TILT_DOWN_OnRelease_22 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 776;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 778;
+                STEMP  .UpdateValue ( "TILT" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "0"  ) ; 
+                __context__.SourceCodeLine = 779;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 783;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 785;
+                    Trace( "Invalid PTZ Cam value for tilt operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object TILT_UP_OnPush_23 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 793;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 795;
+                STEMP  .UpdateValue ( "TILT" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "1"  ) ; 
+                __context__.SourceCodeLine = 796;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 800;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 802;
+                    Trace( "Invalid PTZ Cam value for tilt operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object TILT_UP_OnRelease_24 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 810;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 812;
+                STEMP  .UpdateValue ( "TILT" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + "0"  ) ; 
+                __context__.SourceCodeLine = 813;
+                SEND (  __context__ , STEMP) ; 
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 817;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 819;
+                    Trace( "Invalid PTZ Cam value for tilt operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object ZOOM_VALUE_OnChange_25 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 10, this );
+            
+            
+            __context__.SourceCodeLine = 827;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 1 )) || Functions.TestForTrue( Functions.BoolToInt( PTZ_CAM_INPUT_VALUE  .UshortValue == 2 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 829;
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( ZOOM_VALUE  .UshortValue >= 100 ) ) && Functions.TestForTrue ( Functions.BoolToInt( ZOOM_VALUE  .UshortValue <= 500) ) ))  ) ) 
+                    { 
+                    __context__.SourceCodeLine = 831;
+                    STEMP  .UpdateValue ( "ZOOM" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( ZOOM_VALUE  .UshortValue ) )  ) ; 
+                    __context__.SourceCodeLine = 832;
+                    SEND (  __context__ , STEMP) ; 
+                    } 
+                
+                else 
+                    {
+                    __context__.SourceCodeLine = 836;
+                    if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                        {
+                        __context__.SourceCodeLine = 838;
+                        Trace( "Zoom value outside range of 100 to 500 inclusive.") ; 
+                        }
+                    
+                    }
+                
+                
+                } 
+            
+            else 
+                {
+                __context__.SourceCodeLine = 844;
+                if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
+                    {
+                    __context__.SourceCodeLine = 846;
+                    Trace( "Invalid PTZ Cam value for zoom operation.") ; 
+                    }
+                
+                }
+            
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object RECALL_PRESET_VALUE_OnPush_26 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 12, this );
+            
+            
+            __context__.SourceCodeLine = 855;
+            STEMP  .UpdateValue ( "PRESET" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PRESET_VALUE  .UshortValue ) )  ) ; 
+            __context__.SourceCodeLine = 856;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object SAVE_PRESET_VALUE_OnPush_27 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 16, this );
+            
+            
+            __context__.SourceCodeLine = 862;
+            STEMP  .UpdateValue ( "SAVEPRESET" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PTZ_CAM_INPUT_VALUE  .UshortValue ) ) + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( PRESET_VALUE  .UshortValue ) )  ) ; 
+            __context__.SourceCodeLine = 863;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object INPUT1_INVERSION_OnChange_28 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 869;
+            STEMP  .UpdateValue ( "INV" + SPARAMETERSEPARATOR + "1" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( INPUT1_INVERSION  .UshortValue ) )  ) ; 
+            __context__.SourceCodeLine = 870;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object INPUT2_INVERSION_OnChange_29 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 876;
+            STEMP  .UpdateValue ( "INV" + SPARAMETERSEPARATOR + "2" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( INPUT2_INVERSION  .UshortValue ) )  ) ; 
+            __context__.SourceCodeLine = 877;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object INPUT3_INVERSION_OnChange_30 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 9, this );
+            
+            
+            __context__.SourceCodeLine = 883;
+            STEMP  .UpdateValue ( "INV" + SPARAMETERSEPARATOR + "3" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( INPUT3_INVERSION  .UshortValue ) )  ) ; 
+            __context__.SourceCodeLine = 884;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object SET_INPUT_2_USB_OnPush_31 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 889;
+            SEND (  __context__ , "SWUSB") ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object SET_INPUT_2_HDMI_OnPush_32 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            __context__.SourceCodeLine = 894;
+            SEND (  __context__ , "SWHDMI") ; 
+            
+    
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( __EventInfo__ ); }
+        return this;
+        
+    }
+    
+object AOUT_HDMI_SOURCE_OnChange_33 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
+            
+            
+            __context__.SourceCodeLine = 900;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( AOUT_HDMI_SOURCE  .UshortValue == 0 )) || Functions.TestForTrue( Functions.BoolToInt( AOUT_HDMI_SOURCE  .UshortValue == 255 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 902;
+                STEMP  .UpdateValue ( "AOUTHDMI" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_HDMI_SOURCE  .UshortValue ) )  ) ; 
+                } 
+            
+            __context__.SourceCodeLine = 904;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object AOUT_ANALOG_SOURCE_OnChange_34 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
+            
+            
+            __context__.SourceCodeLine = 910;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( AOUT_ANALOG_SOURCE  .UshortValue == 0 )) || Functions.TestForTrue( Functions.BoolToInt( AOUT_ANALOG_SOURCE  .UshortValue == 255 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 912;
+                STEMP  .UpdateValue ( "AOUTANALOG" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_ANALOG_SOURCE  .UshortValue ) )  ) ; 
+                } 
+            
+            __context__.SourceCodeLine = 914;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object AOUT_USB1_SOURCE_OnChange_35 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
+            
+            
+            __context__.SourceCodeLine = 920;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( AOUT_USB1_SOURCE  .UshortValue == 0 )) || Functions.TestForTrue( Functions.BoolToInt( AOUT_USB1_SOURCE  .UshortValue == 255 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 922;
+                STEMP  .UpdateValue ( "AOUTUSB1" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_USB1_SOURCE  .UshortValue ) )  ) ; 
+                } 
+            
+            __context__.SourceCodeLine = 924;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    object AOUT_USB2_SOURCE_OnChange_36 ( Object __EventInfo__ )
+    
+        { 
+        try
+        {
+            SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
+            CrestronString STEMP;
+            STEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
+            
+            
+            __context__.SourceCodeLine = 930;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( AOUT_USB2_SOURCE  .UshortValue == 0 )) || Functions.TestForTrue( Functions.BoolToInt( AOUT_USB2_SOURCE  .UshortValue == 255 )) ) )  ) ) 
+                { 
+                __context__.SourceCodeLine = 932;
+                STEMP  .UpdateValue ( "AOUTUSB2" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_USB2_SOURCE  .UshortValue ) )  ) ; 
+                } 
+            
+            __context__.SourceCodeLine = 934;
+            SEND (  __context__ , STEMP) ; 
+            
+        
+            }
+            catch(Exception e) { ObjectCatchHandler(e); }
+            finally { ObjectFinallyHandler( __EventInfo__ ); }
+            return this;
+            
+        }
+        
+    public override object FunctionMain (  object __obj__ ) 
+        { 
+        try
+        {
+            SplusExecutionContext __context__ = SplusFunctionMainStartCode();
+            
+            __context__.SourceCodeLine = 941;
+            WaitForInitializationComplete ( ) ; 
+            __context__.SourceCodeLine = 942;
+            SPAYLOADSEPARATOR  .UpdateValue ( " => "  ) ; 
+            __context__.SourceCodeLine = 944;
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt( CONTROL  .Value == 1 ))  ) ) 
+                { 
+                __context__.SourceCodeLine = 946;
+                D1  .UpdateValue ( "$"  ) ; 
+                __context__.SourceCodeLine = 947;
+                D2  .UpdateValue ( "$"  ) ; 
+                __context__.SourceCodeLine = 948;
+                SPARAMETERSEPARATOR  .UpdateValue ( "_"  ) ; 
+                __context__.SourceCodeLine = 949;
+                SDELIMITER  .UpdateValue ( "\r\n"  ) ; 
+                } 
+            
+            else 
+                { 
+                __context__.SourceCodeLine = 953;
+                D1  .UpdateValue ( "<"  ) ; 
+                __context__.SourceCodeLine = 954;
+                D2  .UpdateValue ( ">"  ) ; 
+                __context__.SourceCodeLine = 955;
+                SPARAMETERSEPARATOR  .UpdateValue ( " "  ) ; 
+                __context__.SourceCodeLine = 956;
+                SDELIMITER  .UpdateValue ( "\n"  ) ; 
+                } 
+            
+            
+            __context__.SourceCodeLine = 959;
+            TWOSERIESSEMAPHORE = (ushort) ( 0 ) ; 
+            __context__.SourceCodeLine = 961;
+            READYTOPOLL . Value = (ushort) ( 1 ) ; 
+            
+            
+            
+        }
+        catch(Exception e) { ObjectCatchHandler(e); }
+        finally { ObjectFinallyHandler( ); }
+        return __obj__;
+        }
+        
+    public override void LogosSplusInitialize()
+    {
+        SocketInfo __socketinfo__ = new SocketInfo( 1, this );
+        InitialParametersClass.ResolveHostName = __socketinfo__.ResolveHostName;
+        _SplusNVRAM = new SplusNVRAM( this );
+        
+        D1  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 1, this );
+        D2  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 1, this );
+        SDELIMITER  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
+        SPAYLOADSEPARATOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 4, this );
+        SPARAMETERSEPARATOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 1, this );
+        BLACKOUT = new DigitalInput( 0U, this );
+        m_DigitalInputList.Add( 0U, BLACKOUT );
+        
+        UNBLACKOUT = new DigitalInput( 1U, this );
+        m_DigitalInputList.Add( 1U, UNBLACKOUT );
+        
+        SAVEASDEFAULT = new DigitalInput( 2U, this );
+        m_DigitalInputList.Add( 2U, SAVEASDEFAULT );
+        
+        REBOOTDEVICE = new DigitalInput( 3U, this );
+        m_DigitalInputList.Add( 3U, REBOOTDEVICE );
+        
+        FACTORYDEFAULT = new DigitalInput( 4U, this );
+        m_DigitalInputList.Add( 4U, FACTORYDEFAULT );
+        
+        POLLALL = new DigitalInput( 5U, this );
+        m_DigitalInputList.Add( 5U, POLLALL );
+        
+        DEBUG = new DigitalInput( 6U, this );
+        m_DigitalInputList.Add( 6U, DEBUG );
+        
+        PAN_COUNTERCLOCKWISE = new DigitalInput( 7U, this );
+        m_DigitalInputList.Add( 7U, PAN_COUNTERCLOCKWISE );
+        
+        PAN_CLOCKWISE = new DigitalInput( 8U, this );
+        m_DigitalInputList.Add( 8U, PAN_CLOCKWISE );
+        
+        TILT_UP = new DigitalInput( 9U, this );
+        m_DigitalInputList.Add( 9U, TILT_UP );
+        
+        TILT_DOWN = new DigitalInput( 10U, this );
+        m_DigitalInputList.Add( 10U, TILT_DOWN );
+        
+        RECALL_PRESET_VALUE = new DigitalInput( 11U, this );
+        m_DigitalInputList.Add( 11U, RECALL_PRESET_VALUE );
+        
+        SAVE_PRESET_VALUE = new DigitalInput( 12U, this );
+        m_DigitalInputList.Add( 12U, SAVE_PRESET_VALUE );
+        
+        SWAP_VIDEO = new DigitalInput( 13U, this );
+        m_DigitalInputList.Add( 13U, SWAP_VIDEO );
+        
+        SET_INPUT_2_USB = new DigitalInput( 14U, this );
+        m_DigitalInputList.Add( 14U, SET_INPUT_2_USB );
+        
+        SET_INPUT_2_HDMI = new DigitalInput( 15U, this );
+        m_DigitalInputList.Add( 15U, SET_INPUT_2_HDMI );
+        
+        BLACKOUT_FB = new DigitalOutput( 0U, this );
+        m_DigitalOutputList.Add( 0U, BLACKOUT_FB );
+        
+        ACK_FB = new DigitalOutput( 1U, this );
+        m_DigitalOutputList.Add( 1U, ACK_FB );
+        
+        NACK_FB = new DigitalOutput( 2U, this );
+        m_DigitalOutputList.Add( 2U, NACK_FB );
+        
+        READYTOPOLL = new DigitalOutput( 3U, this );
+        m_DigitalOutputList.Add( 3U, READYTOPOLL );
+        
+        LAYOUT = new AnalogInput( 0U, this );
+        m_AnalogInputList.Add( 0U, LAYOUT );
+        
+        INPUT1_INVERSION = new AnalogInput( 1U, this );
+        m_AnalogInputList.Add( 1U, INPUT1_INVERSION );
+        
+        INPUT2_INVERSION = new AnalogInput( 2U, this );
+        m_AnalogInputList.Add( 2U, INPUT2_INVERSION );
+        
+        INPUT3_INVERSION = new AnalogInput( 3U, this );
+        m_AnalogInputList.Add( 3U, INPUT3_INVERSION );
+        
+        PTZ_CAM_INPUT_VALUE = new AnalogInput( 4U, this );
+        m_AnalogInputList.Add( 4U, PTZ_CAM_INPUT_VALUE );
+        
+        ZOOM_VALUE = new AnalogInput( 5U, this );
+        m_AnalogInputList.Add( 5U, ZOOM_VALUE );
+        
+        PRESET_VALUE = new AnalogInput( 6U, this );
+        m_AnalogInputList.Add( 6U, PRESET_VALUE );
+        
+        USB1_IN_LEVEL = new AnalogInput( 7U, this );
+        m_AnalogInputList.Add( 7U, USB1_IN_LEVEL );
+        
+        USB2_IN_LEVEL = new AnalogInput( 8U, this );
+        m_AnalogInputList.Add( 8U, USB2_IN_LEVEL );
+        
+        HDMI_IN_LEVEL = new AnalogInput( 9U, this );
+        m_AnalogInputList.Add( 9U, HDMI_IN_LEVEL );
+        
+        ANALOG_IN_LEVEL = new AnalogInput( 10U, this );
+        m_AnalogInputList.Add( 10U, ANALOG_IN_LEVEL );
+        
+        ANALOG_OUT_LEVEL = new AnalogInput( 11U, this );
+        m_AnalogInputList.Add( 11U, ANALOG_OUT_LEVEL );
+        
+        USB1_OUT_LEVEL = new AnalogInput( 12U, this );
+        m_AnalogInputList.Add( 12U, USB1_OUT_LEVEL );
+        
+        USB2_OUT_LEVEL = new AnalogInput( 13U, this );
+        m_AnalogInputList.Add( 13U, USB2_OUT_LEVEL );
+        
+        HDMI_OUT_LEVEL = new AnalogInput( 14U, this );
+        m_AnalogInputList.Add( 14U, HDMI_OUT_LEVEL );
+        
+        AOUT_HDMI_SOURCE = new AnalogInput( 15U, this );
+        m_AnalogInputList.Add( 15U, AOUT_HDMI_SOURCE );
+        
+        AOUT_ANALOG_SOURCE = new AnalogInput( 16U, this );
+        m_AnalogInputList.Add( 16U, AOUT_ANALOG_SOURCE );
+        
+        AOUT_USB1_SOURCE = new AnalogInput( 17U, this );
+        m_AnalogInputList.Add( 17U, AOUT_USB1_SOURCE );
+        
+        AOUT_USB2_SOURCE = new AnalogInput( 18U, this );
+        m_AnalogInputList.Add( 18U, AOUT_USB2_SOURCE );
+        
+        LAYOUT_FB = new AnalogOutput( 0U, this );
+        m_AnalogOutputList.Add( 0U, LAYOUT_FB );
+        
+        DEVICEID_FB = new AnalogOutput( 1U, this );
+        m_AnalogOutputList.Add( 1U, DEVICEID_FB );
+        
+        USB1_IN_LEVEL_FB = new AnalogOutput( 2U, this );
+        m_AnalogOutputList.Add( 2U, USB1_IN_LEVEL_FB );
+        
+        USB2_IN_LEVEL_FB = new AnalogOutput( 3U, this );
+        m_AnalogOutputList.Add( 3U, USB2_IN_LEVEL_FB );
+        
+        HDMI_IN_LEVEL_FB = new AnalogOutput( 4U, this );
+        m_AnalogOutputList.Add( 4U, HDMI_IN_LEVEL_FB );
+        
+        ANALOG_IN_LEVEL_FB = new AnalogOutput( 5U, this );
+        m_AnalogOutputList.Add( 5U, ANALOG_IN_LEVEL_FB );
+        
+        ANALOG_OUT_LEVEL_FB = new AnalogOutput( 6U, this );
+        m_AnalogOutputList.Add( 6U, ANALOG_OUT_LEVEL_FB );
+        
+        USB1_OUT_LEVEL_FB = new AnalogOutput( 7U, this );
+        m_AnalogOutputList.Add( 7U, USB1_OUT_LEVEL_FB );
+        
+        USB2_OUT_LEVEL_FB = new AnalogOutput( 8U, this );
+        m_AnalogOutputList.Add( 8U, USB2_OUT_LEVEL_FB );
+        
+        HDMI_OUT_LEVEL_FB = new AnalogOutput( 9U, this );
+        m_AnalogOutputList.Add( 9U, HDMI_OUT_LEVEL_FB );
+        
+        INPUT1_INVERSION_FB = new AnalogOutput( 10U, this );
+        m_AnalogOutputList.Add( 10U, INPUT1_INVERSION_FB );
+        
+        INPUT2_INVERSION_FB = new AnalogOutput( 11U, this );
+        m_AnalogOutputList.Add( 11U, INPUT2_INVERSION_FB );
+        
+        INPUT3_INVERSION_FB = new AnalogOutput( 12U, this );
+        m_AnalogOutputList.Add( 12U, INPUT3_INVERSION_FB );
+        
+        AOUT_HDMI_SOURCE_FB = new AnalogOutput( 13U, this );
+        m_AnalogOutputList.Add( 13U, AOUT_HDMI_SOURCE_FB );
+        
+        AOUT_ANALOG_SOURCE_FB = new AnalogOutput( 14U, this );
+        m_AnalogOutputList.Add( 14U, AOUT_ANALOG_SOURCE_FB );
+        
+        AOUT_USB1_SOURCE_FB = new AnalogOutput( 15U, this );
+        m_AnalogOutputList.Add( 15U, AOUT_USB1_SOURCE_FB );
+        
+        AOUT_USB2_SOURCE_FB = new AnalogOutput( 16U, this );
+        m_AnalogOutputList.Add( 16U, AOUT_USB2_SOURCE_FB );
+        
+        TX__DOLLAR__ = new StringOutput( 17U, this );
+        m_StringOutputList.Add( 17U, TX__DOLLAR__ );
+        
+        STREAMERAPP_VERSION = new StringOutput( 18U, this );
+        m_StringOutputList.Add( 18U, STREAMERAPP_VERSION );
+        
+        FX3_FIRMWARE = new StringOutput( 19U, this );
+        m_StringOutputList.Add( 19U, FX3_FIRMWARE );
+        
+        FPGA_FIRMWARE = new StringOutput( FPGA_FIRMWARE__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( FPGA_FIRMWARE__AnalogSerialOutput__, FPGA_FIRMWARE );
+        
+        EDID = new StringOutput( EDID__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( EDID__AnalogSerialOutput__, EDID );
+        
+        KEYPAD = new StringOutput( KEYPAD__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( KEYPAD__AnalogSerialOutput__, KEYPAD );
+        
+        SOURCE1_RESOLUTION = new StringOutput( SOURCE1_RESOLUTION__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( SOURCE1_RESOLUTION__AnalogSerialOutput__, SOURCE1_RESOLUTION );
+        
+        SOURCE2_RESOLUTION = new StringOutput( SOURCE2_RESOLUTION__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( SOURCE2_RESOLUTION__AnalogSerialOutput__, SOURCE2_RESOLUTION );
+        
+        SOURCE3_RESOLUTION = new StringOutput( SOURCE3_RESOLUTION__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( SOURCE3_RESOLUTION__AnalogSerialOutput__, SOURCE3_RESOLUTION );
+        
+        IP_ADDRESS = new StringOutput( IP_ADDRESS__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( IP_ADDRESS__AnalogSerialOutput__, IP_ADDRESS );
+        
+        MAC_ADDRESS = new StringOutput( MAC_ADDRESS__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( MAC_ADDRESS__AnalogSerialOutput__, MAC_ADDRESS );
+        
+        SUBNET_MASK = new StringOutput( SUBNET_MASK__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( SUBNET_MASK__AnalogSerialOutput__, SUBNET_MASK );
+        
+        RX__DOLLAR__ = new BufferInput( RX__DOLLAR____AnalogSerialInput__, 65534, this );
+        m_StringInputList.Add( RX__DOLLAR____AnalogSerialInput__, RX__DOLLAR__ );
+        
+        CONTROL = new UShortParameter( CONTROL__Parameter__, this );
+        m_ParameterList.Add( CONTROL__Parameter__, CONTROL );
+        
+        
+        POLLWAIT_Callback = new WaitFunction( POLLWAIT_CallbackFn );
+        __SPLS_TMPVAR__WAITLABEL_2___Callback = new WaitFunction( __SPLS_TMPVAR__WAITLABEL_2___CallbackFn );
+        
+        RX__DOLLAR__.OnSerialChange.Add( new InputChangeHandlerWrapper( RX__DOLLAR___OnChange_0, true ) );
+        BLACKOUT.OnDigitalPush.Add( new InputChangeHandlerWrapper( BLACKOUT_OnPush_1, false ) );
+        UNBLACKOUT.OnDigitalPush.Add( new InputChangeHandlerWrapper( UNBLACKOUT_OnPush_2, false ) );
+        SWAP_VIDEO.OnDigitalPush.Add( new InputChangeHandlerWrapper( SWAP_VIDEO_OnPush_3, false ) );
+        SAVEASDEFAULT.OnDigitalPush.Add( new InputChangeHandlerWrapper( SAVEASDEFAULT_OnPush_4, false ) );
+        POLLALL.OnDigitalPush.Add( new InputChangeHandlerWrapper( POLLALL_OnPush_5, false ) );
+        REBOOTDEVICE.OnDigitalPush.Add( new InputChangeHandlerWrapper( REBOOTDEVICE_OnPush_6, false ) );
+        FACTORYDEFAULT.OnDigitalPush.Add( new InputChangeHandlerWrapper( FACTORYDEFAULT_OnPush_7, false ) );
+        LAYOUT.OnAnalogChange.Add( new InputChangeHandlerWrapper( LAYOUT_OnChange_8, false ) );
+        USB1_IN_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( USB1_IN_LEVEL_OnChange_9, false ) );
+        USB2_IN_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( USB2_IN_LEVEL_OnChange_10, false ) );
+        HDMI_IN_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( HDMI_IN_LEVEL_OnChange_11, false ) );
+        ANALOG_IN_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( ANALOG_IN_LEVEL_OnChange_12, false ) );
+        ANALOG_OUT_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( ANALOG_OUT_LEVEL_OnChange_13, false ) );
+        USB1_OUT_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( USB1_OUT_LEVEL_OnChange_14, false ) );
+        USB2_OUT_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( USB2_OUT_LEVEL_OnChange_15, false ) );
+        HDMI_OUT_LEVEL.OnAnalogChange.Add( new InputChangeHandlerWrapper( HDMI_OUT_LEVEL_OnChange_16, false ) );
+        PAN_COUNTERCLOCKWISE.OnDigitalPush.Add( new InputChangeHandlerWrapper( PAN_COUNTERCLOCKWISE_OnPush_17, false ) );
+        PAN_COUNTERCLOCKWISE.OnDigitalRelease.Add( new InputChangeHandlerWrapper( PAN_COUNTERCLOCKWISE_OnRelease_18, false ) );
+        PAN_CLOCKWISE.OnDigitalPush.Add( new InputChangeHandlerWrapper( PAN_CLOCKWISE_OnPush_19, false ) );
+        PAN_CLOCKWISE.OnDigitalRelease.Add( new InputChangeHandlerWrapper( PAN_CLOCKWISE_OnRelease_20, false ) );
+        TILT_DOWN.OnDigitalPush.Add( new InputChangeHandlerWrapper( TILT_DOWN_OnPush_21, false ) );
+        TILT_DOWN.OnDigitalRelease.Add( new InputChangeHandlerWrapper( TILT_DOWN_OnRelease_22, false ) );
+        TILT_UP.OnDigitalPush.Add( new InputChangeHandlerWrapper( TILT_UP_OnPush_23, false ) );
+        TILT_UP.OnDigitalRelease.Add( new InputChangeHandlerWrapper( TILT_UP_OnRelease_24, false ) );
+        ZOOM_VALUE.OnAnalogChange.Add( new InputChangeHandlerWrapper( ZOOM_VALUE_OnChange_25, false ) );
+        RECALL_PRESET_VALUE.OnDigitalPush.Add( new InputChangeHandlerWrapper( RECALL_PRESET_VALUE_OnPush_26, false ) );
+        SAVE_PRESET_VALUE.OnDigitalPush.Add( new InputChangeHandlerWrapper( SAVE_PRESET_VALUE_OnPush_27, false ) );
+        INPUT1_INVERSION.OnAnalogChange.Add( new InputChangeHandlerWrapper( INPUT1_INVERSION_OnChange_28, false ) );
+        INPUT2_INVERSION.OnAnalogChange.Add( new InputChangeHandlerWrapper( INPUT2_INVERSION_OnChange_29, false ) );
+        INPUT3_INVERSION.OnAnalogChange.Add( new InputChangeHandlerWrapper( INPUT3_INVERSION_OnChange_30, false ) );
+        SET_INPUT_2_USB.OnDigitalPush.Add( new InputChangeHandlerWrapper( SET_INPUT_2_USB_OnPush_31, false ) );
+        SET_INPUT_2_HDMI.OnDigitalPush.Add( new InputChangeHandlerWrapper( SET_INPUT_2_HDMI_OnPush_32, false ) );
+        AOUT_HDMI_SOURCE.OnAnalogChange.Add( new InputChangeHandlerWrapper( AOUT_HDMI_SOURCE_OnChange_33, false ) );
+        AOUT_ANALOG_SOURCE.OnAnalogChange.Add( new InputChangeHandlerWrapper( AOUT_ANALOG_SOURCE_OnChange_34, false ) );
+        AOUT_USB1_SOURCE.OnAnalogChange.Add( new InputChangeHandlerWrapper( AOUT_USB1_SOURCE_OnChange_35, false ) );
+        AOUT_USB2_SOURCE.OnAnalogChange.Add( new InputChangeHandlerWrapper( AOUT_USB2_SOURCE_OnChange_36, false ) );
+        
+        _SplusNVRAM.PopulateCustomAttributeList( true );
+        
+        NVRAM = _SplusNVRAM;
+        
+    }
+    
+    public override void LogosSimplSharpInitialize()
+    {
+        
+        
+    }
+    
+    public UserModuleClass_LANDANIA ( string InstanceName, string ReferenceID, Crestron.Logos.SplusObjects.CrestronStringEncoding nEncodingType ) : base( InstanceName, ReferenceID, nEncodingType ) {}
+    
+    
+    public int IsNull( object obj ){ return (obj == null) ? 1 : 0; }
+    
+    [SplusStructAttribute(-1, true, false)]
+    public class SplusNVRAM : SplusStructureBase
+    {
+    
+        public SplusNVRAM( SplusObject __caller__ ) : base( __caller__ ) {}
+        
+        
+        
+        
+        
+    }
+    
+    public class __CEvent__ : CEvent
+    {
+        public __CEvent__() : base() {}
+        public new void Close() { base.Close(); }
+        
+        
+        public new int Reset() { return (base.Reset() == true) ? 1 : 0; } 
+        public new int Set() { return (base.Set() == true) ? 1 : 0; } 
+        public new int Wait( int timeOutInMs ){ return (base.Wait( timeOutInMs ) == true) ? 1 : 0; } 
+        
+    }
+    
+    public class __CMutex__ : CMutex
+    {
+        public __CMutex__() : base() {}
+        public new void Close() { base.Close(); }
+        public new void ReleaseMutex() { base.ReleaseMutex(); }
+        public new int WaitForMutex() { return (base.WaitForMutex() == true) ? 1 : 0; }
+        
+    }
+    
+}
+}
