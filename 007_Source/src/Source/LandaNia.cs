@@ -2183,7 +2183,7 @@ object AOUT_HDMI_SOURCE_OnChange_33 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 955;
                 SPARAMETERSEPARATOR  .UpdateValue ( " "  ) ; 
                 __context__.SourceCodeLine = 956;
-                SDELIMITER  .UpdateValue ( "\n"  ) ; 
+                SDELIMITER  .UpdateValue ( "\r\n"  ) ; 
                 } 
             
             

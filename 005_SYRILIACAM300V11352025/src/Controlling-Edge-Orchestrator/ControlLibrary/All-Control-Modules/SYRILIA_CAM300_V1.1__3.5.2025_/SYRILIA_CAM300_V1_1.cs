@@ -1317,7 +1317,7 @@ public override object FunctionMain (  object __obj__ )
             __context__.SourceCodeLine = 658;
             SPARAMETERSEPARATOR  .UpdateValue ( " "  ) ; 
             __context__.SourceCodeLine = 659;
-            SDELIMITER  .UpdateValue ( "\n"  ) ; 
+            SDELIMITER  .UpdateValue ( "\r\n"  ) ; 
             } 
         
         __context__.SourceCodeLine = 662;
