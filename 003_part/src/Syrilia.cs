@@ -206,7 +206,10 @@ namespace Syrilia
 	/// </summary>
 	public enum InversionState : byte
 	{
-		NoFlip = 0x00, VerticalFlip = 0x01, HorizontalFlip = 0x02
+		NoFlip = 0x00, VerticalFlip = 0x01, HorizontalFlip = 0x02,
+		Normal = NoFlip, Inverted = VerticalFlip, MirrorImage = HorizontalFlip,
+		Standard = 0x00, VC1 = 0x01, VC2 = 0x02,
+		Off = 0x00, Ninety = 0x01, OneEighty = 0x02
 	}
 
 	public enum Layout : ushort
@@ -226,7 +229,39 @@ namespace Syrilia
 		PPBL1 = 61,
 		PPBL2 = 62,
 		SS1 = 71,
-		SS2 = 72
+		SS2 = 72,
+		FullA = 101,
+		FullA_BfullB = 102,
+		LBottomA = 103,
+		LBottomA_BfullB = 104,
+		CHighA = 105,
+		CHighA_SBelowB = 106,
+		CLowB = 107,
+		CLowB_SCornerA = 108,
+		CenterInCenterA = 109,
+		CenterInCenterA_BfullB = 110,
+		LHighB = 111,
+		LHighB_SCornerA = 112,
+		LowB = 113,
+		LowB_SCornerA = 114,
+		HighA = 115,
+		HighA_BfullB = 116,
+		TwoWay_PictureByPicture = 201,
+		TwoWay_PictureByPicture_Dup = 202,
+		TwoWayCollaboration = 203,
+		TwoWayCollaboration_Dup = 204,
+		TwoWay_Equal = 205,
+		TwoWay_Equal_Dup = 206,
+		ThreeWay_PictureByPicture = 207,
+		ThreeWay_PictureByPicture_Dup = 208,
+		ThreeWay_Equal = 209,
+		ThreeWay_Equal_Dup = 210,
+		FourWay_Equal = 211,
+		FourWay_Equal_Dup = 212,
+		FiveWay_Equal = 213,
+		FiveWay_Equal_Dup = 214,
+		SixWay_Equal = 215,
+		SixWay_Equal_Dup = 216
 	}
 
 	#endregion

@@ -96,7 +96,7 @@ namespace Crestron.SimplSharpPro
     }
 
     /// <summary>
-    /// One join of a panel or smart object.
+    /// One join of a panel or smart object; each value set on it is reported (to the panel, for feedback).
     /// </summary>
     public class Sig
     {
@@ -120,9 +120,8 @@ namespace Crestron.SimplSharpPro
             get { return boolValue; }
             set
             {
-                var was = boolValue;
                 boolValue = value;
-                if (was != value && changed != null)
+                if (changed != null)
                     changed(this);
             }
         }
@@ -132,9 +131,8 @@ namespace Crestron.SimplSharpPro
             get { return stringValue; }
             set
             {
-                var was = stringValue;
                 stringValue = value ?? "";
-                if (was != stringValue && changed != null)
+                if (changed != null)
                     changed(this);
             }
         }
@@ -195,7 +193,7 @@ namespace Crestron.SimplSharpPro.DeviceSupport
 
     /// <summary>
     /// A panel's joins: the inputs are feedback that the program sets (FeedbackChanged tells whoever
-    /// shows the panel), the outputs are what the panel sends (Press).
+    /// shows the panel of each value set), the outputs are what the panel sends (Press).
     /// </summary>
     public class BasicTriList : GenericBase
     {

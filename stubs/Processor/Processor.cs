@@ -18,14 +18,14 @@ namespace Processor
         public static readonly string[] Modules = { "SYRILIA_CAM300_V1_1", "FENVEBEX", "LANDANIA" };
 
         /// <summary>
-        /// Starts a SIMPL# Pro program as the processor does: the device listens on TCP, the program is made
-        /// (which makes its COM ports), COM 1 is joined to the device, then InitializeSystem runs.
+        /// Starts a SIMPL# Pro program as the processor does: the program is made (which makes its COM ports),
+        /// COM 1 is joined to the device, feedback is told of each panel feedback set, then InitializeSystem
+        /// runs. TCP goes to CRESTRON_TCP_HOST, 127.0.0.1 unless it is set.
         /// </summary>
-        public static CrestronControlSystem StartProgram(string part, Device device)
+        public static CrestronControlSystem StartProgram(string part, Device device, Action<Sig> feedback = null)
         {
             if (Environment.GetEnvironmentVariable("CRESTRON_TCP_HOST") == null)
                 Environment.SetEnvironmentVariable("CRESTRON_TCP_HOST", "127.0.0.1");
-            device.ListenTcp(Syrilia.SyriliaDriver.Port);
             CrestronControlSystem program;
             switch (part)
             {
@@ -37,6 +37,8 @@ namespace Processor
             var com = program.ComPorts[1];
             com.Sent += device.SerialIn;
             device.SerialOut += com.Receive;
+            if (feedback != null)
+                Panel(program).FeedbackChanged += feedback;
             program.InitializeSystem();
             return program;
         }
@@ -49,9 +51,10 @@ namespace Processor
 
         /// <summary>
         /// Starts a SIMPL+ module as the processor does: LogosSplusInitialize, the parameters, FunctionMain;
-        /// TX$ goes to the device and the device's replies to RX$ (with no device, the caller reads TX$ and feeds RX$).
+        /// outputs is told of each output change, TX$ goes to the device and the device's replies to RX$
+        /// (with no device, the caller reads TX$ and feeds RX$).
         /// </summary>
-        public static SplusObject StartModule(string part, Device device, params string[] parameters)
+        public static SplusObject StartModule(string part, Device device, Action<string, string> outputs, params string[] parameters)
         {
             SplusObject module;
             switch (part)
@@ -70,6 +73,8 @@ namespace Processor
                     throw new ArgumentException("no such parameter: " + parameter);
                 signal.Value = ushort.Parse(pair[1]);
             }
+            if (outputs != null)
+                module.OutputChanged += outputs;
             if (device != null)
             {
                 var rx = (StringInput)module.Signal("RX$");
@@ -113,15 +118,22 @@ namespace Processor
                 SplusObject module = null;
                 if (Parts.Programs.Contains(part))
                 {
-                    panel = Parts.Panel(Parts.StartProgram(part, device));
-                    panel.FeedbackChanged += sig => Console.WriteLine(sig.Type == eSigType.Bool
+                    device.ListenTcp(Syrilia.SyriliaDriver.Port);
+                    panel = Parts.Panel(Parts.StartProgram(part, device, sig => Console.WriteLine(sig.Type == eSigType.Bool
                         ? string.Format("bool {0} = {1}", sig.Number, sig.BoolValue)
-                        : string.Format("string {0} = {1}", sig.Number, sig.StringValue));
+                        : string.Format("string {0} = {1}", sig.Number, sig.StringValue))));
                 }
                 else
                 {
-                    module = Parts.StartModule(part, device, args.Skip(1).ToArray());
-                    module.OutputChanged += (name, value) => Console.WriteLine("{0} = {1}", name, Shown(value));
+                    try
+                    {
+                        module = Parts.StartModule(part, device, (name, value) => Console.WriteLine("{0} = {1}", name, Shown(value)), args.Skip(1).ToArray());
+                    }
+                    catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException)
+                    {
+                        Console.Error.WriteLine(e.Message);
+                        return 2;
+                    }
                 }
                 string line;
                 while ((line = Console.ReadLine()) != null)

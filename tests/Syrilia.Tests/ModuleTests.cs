@@ -25,8 +25,7 @@ namespace Syrilia.Tests
         {
             if (withDevice)
                 Device = new Device(part == "FENVEBEX");
-            Module = Parts.StartModule(part, Device, "CONTROL=" + control);
-            Module.OutputChanged += (name, value) =>
+            Module = Parts.StartModule(part, Device, (name, value) =>
             {
                 lock (Changes)
                 {
@@ -34,7 +33,7 @@ namespace Syrilia.Tests
                     if (name == "TX$")
                         Sent.Add(value);
                 }
-            };
+            }, "CONTROL=" + control);
         }
 
         public void Set(string name, object value) { Parts.Set(Module, name, value.ToString()); }

@@ -1,5 +1,6 @@
 using System;
 using Crestron.SimplSharp;                          				// For Basic SIMPL# Classes
+using Crestron.SimplSharp.CrestronIO;
 using Crestron.SimplSharpPro;                       				// For Basic SIMPL#Pro classes
 using Crestron.SimplSharpPro.CrestronThread;        				// For Threading
 using Crestron.SimplSharpPro.Diagnostics;		    				// For System Monitor Access
@@ -57,7 +58,7 @@ namespace Syrilia_Share2_Demo
             try
             {
                 TP = new Tsw760(3,this);
-
+                TP.LoadSmartObjects(Directory.GetApplicationDirectory() + Path.DirectorySeparatorChar + @"Syrilia Share2 Demo v1.0.sgd");
                 TP.Register();
             }
             catch
