@@ -3,9 +3,9 @@ using Crestron.SimplSharpPro;
 namespace Syrilia
 {
 	/// <summary>
-	/// Driver for the Syrilia SHARE2U collaboration switcher.
+	/// Driver for the Syrilia SHARE2U collaboration switcher: its commands are the SHARE2's, with its own layouts.
 	/// </summary>
-	public class SHARE2U : SyriliaDriver
+	public class SHARE2U : SHARE2
 	{
 		#region Constructor Declaration
 
@@ -25,27 +25,6 @@ namespace Syrilia
 		public SHARE2U(string ipAddress)
 			: base(ipAddress)
 		{
-		}
-
-		#endregion
-
-		#region Commands
-
-		/// <summary>
-		/// Sets the layout
-		/// </summary>
-		/// <param name="layout">The layout</param>
-		public void SetLayout(Layout layout)
-		{
-			Send(layout.ToString());
-		}
-
-		/// <summary>
-		/// Swaps the videos
-		/// </summary>
-		public void SwapVideo()
-		{
-			Send("SW");
 		}
 
 		#endregion

@@ -231,11 +231,14 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class DigitalOutput : SplusSignal
+    /// <summary>
+    /// A digital or analog output: keeps its value and reports a change.
+    /// </summary>
+    public abstract class UShortOutput : SplusSignal
     {
         private ushort value;
 
-        public DigitalOutput(uint number, SplusObject owner) : base(number, owner) { }
+        protected UShortOutput(uint number, SplusObject owner) : base(number, owner) { }
 
         public ushort Value
         {
@@ -250,23 +253,14 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class AnalogOutput : SplusSignal
+    public class DigitalOutput : UShortOutput
     {
-        private ushort value;
+        public DigitalOutput(uint number, SplusObject owner) : base(number, owner) { }
+    }
 
+    public class AnalogOutput : UShortOutput
+    {
         public AnalogOutput(uint number, SplusObject owner) : base(number, owner) { }
-
-        public ushort Value
-        {
-            get { return value; }
-            set
-            {
-                var changed = this.value != value;
-                this.value = value;
-                if (changed)
-                    Owner.ReportOutput(this, value.ToString());
-            }
-        }
     }
 
     public class StringOutput : SplusSignal

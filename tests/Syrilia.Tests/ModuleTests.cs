@@ -47,10 +47,8 @@ namespace Syrilia.Tests
         public string Output(string name)
         {
             var signal = Module.Signal(name);
-            if (signal is DigitalOutput)
-                return ((DigitalOutput)signal).Value.ToString();
-            if (signal is AnalogOutput)
-                return ((AnalogOutput)signal).Value.ToString();
+            if (signal is UShortOutput)
+                return ((UShortOutput)signal).Value.ToString();
             return ((StringOutput)signal).Value;
         }
 
