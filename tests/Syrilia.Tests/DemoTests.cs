@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using Crestron.SimplSharpPro;
 using Crestron.SimplSharpPro.DeviceSupport;
 using Processor;
@@ -80,14 +78,6 @@ namespace Syrilia.Tests
             return Enumerable.Range(first, count).Select(j => (uint)j).ToArray();
         }
 
-        internal static void WaitFor(Func<bool> condition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 2000)
-                Thread.Sleep(10);
-            Assert.True(condition());
-        }
-
         [Theory]
         [InlineData("Syrilia_Share2_Demo", 10, "FullA LBottomA CHighA CLowB CenterInCenterA LHighB LowB HighA")]
         [InlineData("Syrilia_Share2U_Demo", 10, "TwoWay_PictureByPicture TwoWayCollaboration TwoWay_Equal ThreeWay_PictureByPicture ThreeWay_Equal FourWay_Equal FiveWay_Equal SixWay_Equal")]
@@ -132,7 +122,7 @@ namespace Syrilia.Tests
                 Assert.True(rig.On(20));
                 Assert.Equal("IP", rig.Text(20));
                 rig.Press(31);
-                WaitFor(() => rig.On(31) && !rig.On(32));
+                ModuleRig.Until(() => rig.On(31) && !rig.On(32));
                 Assert.Contains("$BLK$", rig.Received);
                 Assert.DoesNotContain("<BLK>", rig.Received);
                 rig.Press(20);
@@ -277,7 +267,7 @@ namespace Syrilia.Tests
                 port.Sent += device.SerialIn;
                 new CAM300(ref port).SetInversionState[3] = InversionState.OneEighty;
                 new CAM300("127.0.0.1").SetInversionState[3] = InversionState.OneEighty;
-                DemoTests.WaitFor(() => { lock (received) return received.Count == 2; });
+                ModuleRig.Until(() => { lock (received) return received.Count == 2; });
                 Assert.Equal(new[] { "<INV 3 2>", "$INV_3_2$" }, received);
             }
         }
