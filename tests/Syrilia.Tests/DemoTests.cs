@@ -17,6 +17,7 @@ namespace Syrilia.Tests
     public sealed class DemoRig : IDisposable
     {
         public readonly Device Device = new Device();
+        public readonly CrestronControlSystem Program;
         public readonly BasicTriListWithSmartObject TP;
         private readonly List<string> received = new List<string>();
         private readonly List<string> replied = new List<string>();
@@ -26,7 +27,8 @@ namespace Syrilia.Tests
             Environment.SetEnvironmentVariable("CRESTRON_TCP_HOST", "127.0.0.1");
             Device.Received += frame => { lock (received) received.Add(frame); };
             Device.Replied += line => { lock (replied) replied.Add(line); };
-            TP = Parts.Panel(Parts.StartProgram(demo, Device));
+            Program = Parts.StartProgram(demo, Device);
+            TP = Parts.Panel(Program);
             Device.ListenTcp(SyriliaDriver.Port);
         }
 
@@ -199,6 +201,24 @@ namespace Syrilia.Tests
                 }
                 Assert.Equal(new[] { "<TILT 1 1>", "<TILT 1 0>", "<TILT 1 -1>", "<TILT 1 0>",
                     "<PAN 1 -1>", "<PAN 1 0>", "<PAN 1 1>", "<PAN 1 0>" }, rig.Received.Skip(1));
+            }
+        }
+
+        [Theory]
+        [InlineData("Syrilia_Share2_Demo", "HighA")]
+        [InlineData("Syrilia_Share2U_Demo", "SixWay_Equal")]
+        [InlineData("Syrilia_CAM300_Demo", "3")]
+        public void ReportsOfTheDeviceNotSelectedLeaveThePanelAlone(string demo, string view)
+        {
+            using (DemoRig rig = new DemoRig(demo))
+            {
+                rig.Press(20);
+                uint[] joins = Joins(10, 8).Concat(Joins(31, 2)).Concat(Joins(61, 12)).ToArray();
+                uint[] high = rig.High(joins);
+                string resolution = rig.Text(11);
+                rig.Program.ComPorts[1].Receive("VIEW => " + view + "\r\nBLACK => enabled\r\nINV1 => 2\r\nInput 1 => 640x480\r\n");
+                Assert.Equal(high, rig.High(joins));
+                Assert.Equal(resolution, rig.Text(11));
             }
         }
 

@@ -283,6 +283,8 @@ namespace Syrilia_Share2_Demo
         void OnSHARE2PropertyChanged(object sender, PropertyChangedEventArgs args)
         {
             var device = TP.BooleanInput[20].BoolValue == true ? SHR2_IP : SHR2;
+            if (sender != device)
+                return;
             switch (args.PropertyName)
             {
                 case ("MACAddress"):

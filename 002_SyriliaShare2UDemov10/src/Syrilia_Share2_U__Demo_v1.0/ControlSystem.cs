@@ -315,6 +315,8 @@ namespace Syrilia_Share2U_Demo
                 SHR2U_DRV = SHR2U_IP;
             else
                 SHR2U_DRV = SHR2U;
+            if (sender != SHR2U_DRV)
+                return;
 
             switch (args.PropertyName)
             {

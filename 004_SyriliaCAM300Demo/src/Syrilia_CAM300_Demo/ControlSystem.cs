@@ -307,6 +307,8 @@ namespace Syrilia_CAM300_Demo
         private void OnCAM300PropertyChanged(object sender, Syrilia.PropertyChangedEventArgs args)
         {
             CAM300 Cam = (TP.BooleanInput[20].BoolValue == true) ? C300_IP : C300;
+            if (sender != Cam)
+                return;
 
             switch (args.PropertyName)
             {
