@@ -2211,182 +2211,182 @@ object AOUT_HDMI_SOURCE_OnChange_33 ( Object __EventInfo__ )
         SDELIMITER  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
         SPAYLOADSEPARATOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 4, this );
         SPARAMETERSEPARATOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 1, this );
-        BLACKOUT = new DigitalInput( 0U, this );
-        m_DigitalInputList.Add( 0U, BLACKOUT );
+        BLACKOUT = new DigitalInput( BLACKOUT__DigitalInput__, this );
+        m_DigitalInputList.Add( BLACKOUT__DigitalInput__, BLACKOUT );
         
-        UNBLACKOUT = new DigitalInput( 1U, this );
-        m_DigitalInputList.Add( 1U, UNBLACKOUT );
+        UNBLACKOUT = new DigitalInput( UNBLACKOUT__DigitalInput__, this );
+        m_DigitalInputList.Add( UNBLACKOUT__DigitalInput__, UNBLACKOUT );
         
-        SAVEASDEFAULT = new DigitalInput( 2U, this );
-        m_DigitalInputList.Add( 2U, SAVEASDEFAULT );
+        SAVEASDEFAULT = new DigitalInput( SAVEASDEFAULT__DigitalInput__, this );
+        m_DigitalInputList.Add( SAVEASDEFAULT__DigitalInput__, SAVEASDEFAULT );
         
-        REBOOTDEVICE = new DigitalInput( 3U, this );
-        m_DigitalInputList.Add( 3U, REBOOTDEVICE );
+        REBOOTDEVICE = new DigitalInput( REBOOTDEVICE__DigitalInput__, this );
+        m_DigitalInputList.Add( REBOOTDEVICE__DigitalInput__, REBOOTDEVICE );
         
-        FACTORYDEFAULT = new DigitalInput( 4U, this );
-        m_DigitalInputList.Add( 4U, FACTORYDEFAULT );
+        FACTORYDEFAULT = new DigitalInput( FACTORYDEFAULT__DigitalInput__, this );
+        m_DigitalInputList.Add( FACTORYDEFAULT__DigitalInput__, FACTORYDEFAULT );
         
-        POLLALL = new DigitalInput( 5U, this );
-        m_DigitalInputList.Add( 5U, POLLALL );
+        POLLALL = new DigitalInput( POLLALL__DigitalInput__, this );
+        m_DigitalInputList.Add( POLLALL__DigitalInput__, POLLALL );
         
-        DEBUG = new DigitalInput( 6U, this );
-        m_DigitalInputList.Add( 6U, DEBUG );
+        DEBUG = new DigitalInput( DEBUG__DigitalInput__, this );
+        m_DigitalInputList.Add( DEBUG__DigitalInput__, DEBUG );
         
-        PAN_COUNTERCLOCKWISE = new DigitalInput( 7U, this );
-        m_DigitalInputList.Add( 7U, PAN_COUNTERCLOCKWISE );
+        PAN_COUNTERCLOCKWISE = new DigitalInput( PAN_COUNTERCLOCKWISE__DigitalInput__, this );
+        m_DigitalInputList.Add( PAN_COUNTERCLOCKWISE__DigitalInput__, PAN_COUNTERCLOCKWISE );
         
-        PAN_CLOCKWISE = new DigitalInput( 8U, this );
-        m_DigitalInputList.Add( 8U, PAN_CLOCKWISE );
+        PAN_CLOCKWISE = new DigitalInput( PAN_CLOCKWISE__DigitalInput__, this );
+        m_DigitalInputList.Add( PAN_CLOCKWISE__DigitalInput__, PAN_CLOCKWISE );
         
-        TILT_UP = new DigitalInput( 9U, this );
-        m_DigitalInputList.Add( 9U, TILT_UP );
+        TILT_UP = new DigitalInput( TILT_UP__DigitalInput__, this );
+        m_DigitalInputList.Add( TILT_UP__DigitalInput__, TILT_UP );
         
-        TILT_DOWN = new DigitalInput( 10U, this );
-        m_DigitalInputList.Add( 10U, TILT_DOWN );
+        TILT_DOWN = new DigitalInput( TILT_DOWN__DigitalInput__, this );
+        m_DigitalInputList.Add( TILT_DOWN__DigitalInput__, TILT_DOWN );
         
-        RECALL_PRESET_VALUE = new DigitalInput( 11U, this );
-        m_DigitalInputList.Add( 11U, RECALL_PRESET_VALUE );
+        RECALL_PRESET_VALUE = new DigitalInput( RECALL_PRESET_VALUE__DigitalInput__, this );
+        m_DigitalInputList.Add( RECALL_PRESET_VALUE__DigitalInput__, RECALL_PRESET_VALUE );
         
-        SAVE_PRESET_VALUE = new DigitalInput( 12U, this );
-        m_DigitalInputList.Add( 12U, SAVE_PRESET_VALUE );
+        SAVE_PRESET_VALUE = new DigitalInput( SAVE_PRESET_VALUE__DigitalInput__, this );
+        m_DigitalInputList.Add( SAVE_PRESET_VALUE__DigitalInput__, SAVE_PRESET_VALUE );
         
-        SWAP_VIDEO = new DigitalInput( 13U, this );
-        m_DigitalInputList.Add( 13U, SWAP_VIDEO );
+        SWAP_VIDEO = new DigitalInput( SWAP_VIDEO__DigitalInput__, this );
+        m_DigitalInputList.Add( SWAP_VIDEO__DigitalInput__, SWAP_VIDEO );
         
-        SET_INPUT_2_USB = new DigitalInput( 14U, this );
-        m_DigitalInputList.Add( 14U, SET_INPUT_2_USB );
+        SET_INPUT_2_USB = new DigitalInput( SET_INPUT_2_USB__DigitalInput__, this );
+        m_DigitalInputList.Add( SET_INPUT_2_USB__DigitalInput__, SET_INPUT_2_USB );
         
-        SET_INPUT_2_HDMI = new DigitalInput( 15U, this );
-        m_DigitalInputList.Add( 15U, SET_INPUT_2_HDMI );
+        SET_INPUT_2_HDMI = new DigitalInput( SET_INPUT_2_HDMI__DigitalInput__, this );
+        m_DigitalInputList.Add( SET_INPUT_2_HDMI__DigitalInput__, SET_INPUT_2_HDMI );
         
-        BLACKOUT_FB = new DigitalOutput( 0U, this );
-        m_DigitalOutputList.Add( 0U, BLACKOUT_FB );
+        BLACKOUT_FB = new DigitalOutput( BLACKOUT_FB__DigitalOutput__, this );
+        m_DigitalOutputList.Add( BLACKOUT_FB__DigitalOutput__, BLACKOUT_FB );
         
-        ACK_FB = new DigitalOutput( 1U, this );
-        m_DigitalOutputList.Add( 1U, ACK_FB );
+        ACK_FB = new DigitalOutput( ACK_FB__DigitalOutput__, this );
+        m_DigitalOutputList.Add( ACK_FB__DigitalOutput__, ACK_FB );
         
-        NACK_FB = new DigitalOutput( 2U, this );
-        m_DigitalOutputList.Add( 2U, NACK_FB );
+        NACK_FB = new DigitalOutput( NACK_FB__DigitalOutput__, this );
+        m_DigitalOutputList.Add( NACK_FB__DigitalOutput__, NACK_FB );
         
-        READYTOPOLL = new DigitalOutput( 3U, this );
-        m_DigitalOutputList.Add( 3U, READYTOPOLL );
+        READYTOPOLL = new DigitalOutput( READYTOPOLL__DigitalOutput__, this );
+        m_DigitalOutputList.Add( READYTOPOLL__DigitalOutput__, READYTOPOLL );
         
-        LAYOUT = new AnalogInput( 0U, this );
-        m_AnalogInputList.Add( 0U, LAYOUT );
+        LAYOUT = new AnalogInput( LAYOUT__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( LAYOUT__AnalogSerialInput__, LAYOUT );
         
-        INPUT1_INVERSION = new AnalogInput( 1U, this );
-        m_AnalogInputList.Add( 1U, INPUT1_INVERSION );
+        INPUT1_INVERSION = new AnalogInput( INPUT1_INVERSION__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( INPUT1_INVERSION__AnalogSerialInput__, INPUT1_INVERSION );
         
-        INPUT2_INVERSION = new AnalogInput( 2U, this );
-        m_AnalogInputList.Add( 2U, INPUT2_INVERSION );
+        INPUT2_INVERSION = new AnalogInput( INPUT2_INVERSION__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( INPUT2_INVERSION__AnalogSerialInput__, INPUT2_INVERSION );
         
-        INPUT3_INVERSION = new AnalogInput( 3U, this );
-        m_AnalogInputList.Add( 3U, INPUT3_INVERSION );
+        INPUT3_INVERSION = new AnalogInput( INPUT3_INVERSION__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( INPUT3_INVERSION__AnalogSerialInput__, INPUT3_INVERSION );
         
-        PTZ_CAM_INPUT_VALUE = new AnalogInput( 4U, this );
-        m_AnalogInputList.Add( 4U, PTZ_CAM_INPUT_VALUE );
+        PTZ_CAM_INPUT_VALUE = new AnalogInput( PTZ_CAM_INPUT_VALUE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( PTZ_CAM_INPUT_VALUE__AnalogSerialInput__, PTZ_CAM_INPUT_VALUE );
         
-        ZOOM_VALUE = new AnalogInput( 5U, this );
-        m_AnalogInputList.Add( 5U, ZOOM_VALUE );
+        ZOOM_VALUE = new AnalogInput( ZOOM_VALUE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( ZOOM_VALUE__AnalogSerialInput__, ZOOM_VALUE );
         
-        PRESET_VALUE = new AnalogInput( 6U, this );
-        m_AnalogInputList.Add( 6U, PRESET_VALUE );
+        PRESET_VALUE = new AnalogInput( PRESET_VALUE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( PRESET_VALUE__AnalogSerialInput__, PRESET_VALUE );
         
-        USB1_IN_LEVEL = new AnalogInput( 7U, this );
-        m_AnalogInputList.Add( 7U, USB1_IN_LEVEL );
+        USB1_IN_LEVEL = new AnalogInput( USB1_IN_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( USB1_IN_LEVEL__AnalogSerialInput__, USB1_IN_LEVEL );
         
-        USB2_IN_LEVEL = new AnalogInput( 8U, this );
-        m_AnalogInputList.Add( 8U, USB2_IN_LEVEL );
+        USB2_IN_LEVEL = new AnalogInput( USB2_IN_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( USB2_IN_LEVEL__AnalogSerialInput__, USB2_IN_LEVEL );
         
-        HDMI_IN_LEVEL = new AnalogInput( 9U, this );
-        m_AnalogInputList.Add( 9U, HDMI_IN_LEVEL );
+        HDMI_IN_LEVEL = new AnalogInput( HDMI_IN_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( HDMI_IN_LEVEL__AnalogSerialInput__, HDMI_IN_LEVEL );
         
-        ANALOG_IN_LEVEL = new AnalogInput( 10U, this );
-        m_AnalogInputList.Add( 10U, ANALOG_IN_LEVEL );
+        ANALOG_IN_LEVEL = new AnalogInput( ANALOG_IN_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( ANALOG_IN_LEVEL__AnalogSerialInput__, ANALOG_IN_LEVEL );
         
-        ANALOG_OUT_LEVEL = new AnalogInput( 11U, this );
-        m_AnalogInputList.Add( 11U, ANALOG_OUT_LEVEL );
+        ANALOG_OUT_LEVEL = new AnalogInput( ANALOG_OUT_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( ANALOG_OUT_LEVEL__AnalogSerialInput__, ANALOG_OUT_LEVEL );
         
-        USB1_OUT_LEVEL = new AnalogInput( 12U, this );
-        m_AnalogInputList.Add( 12U, USB1_OUT_LEVEL );
+        USB1_OUT_LEVEL = new AnalogInput( USB1_OUT_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( USB1_OUT_LEVEL__AnalogSerialInput__, USB1_OUT_LEVEL );
         
-        USB2_OUT_LEVEL = new AnalogInput( 13U, this );
-        m_AnalogInputList.Add( 13U, USB2_OUT_LEVEL );
+        USB2_OUT_LEVEL = new AnalogInput( USB2_OUT_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( USB2_OUT_LEVEL__AnalogSerialInput__, USB2_OUT_LEVEL );
         
-        HDMI_OUT_LEVEL = new AnalogInput( 14U, this );
-        m_AnalogInputList.Add( 14U, HDMI_OUT_LEVEL );
+        HDMI_OUT_LEVEL = new AnalogInput( HDMI_OUT_LEVEL__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( HDMI_OUT_LEVEL__AnalogSerialInput__, HDMI_OUT_LEVEL );
         
-        AOUT_HDMI_SOURCE = new AnalogInput( 15U, this );
-        m_AnalogInputList.Add( 15U, AOUT_HDMI_SOURCE );
+        AOUT_HDMI_SOURCE = new AnalogInput( AOUT_HDMI_SOURCE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( AOUT_HDMI_SOURCE__AnalogSerialInput__, AOUT_HDMI_SOURCE );
         
-        AOUT_ANALOG_SOURCE = new AnalogInput( 16U, this );
-        m_AnalogInputList.Add( 16U, AOUT_ANALOG_SOURCE );
+        AOUT_ANALOG_SOURCE = new AnalogInput( AOUT_ANALOG_SOURCE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( AOUT_ANALOG_SOURCE__AnalogSerialInput__, AOUT_ANALOG_SOURCE );
         
-        AOUT_USB1_SOURCE = new AnalogInput( 17U, this );
-        m_AnalogInputList.Add( 17U, AOUT_USB1_SOURCE );
+        AOUT_USB1_SOURCE = new AnalogInput( AOUT_USB1_SOURCE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( AOUT_USB1_SOURCE__AnalogSerialInput__, AOUT_USB1_SOURCE );
         
-        AOUT_USB2_SOURCE = new AnalogInput( 18U, this );
-        m_AnalogInputList.Add( 18U, AOUT_USB2_SOURCE );
+        AOUT_USB2_SOURCE = new AnalogInput( AOUT_USB2_SOURCE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( AOUT_USB2_SOURCE__AnalogSerialInput__, AOUT_USB2_SOURCE );
         
-        LAYOUT_FB = new AnalogOutput( 0U, this );
-        m_AnalogOutputList.Add( 0U, LAYOUT_FB );
+        LAYOUT_FB = new AnalogOutput( LAYOUT_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( LAYOUT_FB__AnalogSerialOutput__, LAYOUT_FB );
         
-        DEVICEID_FB = new AnalogOutput( 1U, this );
-        m_AnalogOutputList.Add( 1U, DEVICEID_FB );
+        DEVICEID_FB = new AnalogOutput( DEVICEID_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( DEVICEID_FB__AnalogSerialOutput__, DEVICEID_FB );
         
-        USB1_IN_LEVEL_FB = new AnalogOutput( 2U, this );
-        m_AnalogOutputList.Add( 2U, USB1_IN_LEVEL_FB );
+        USB1_IN_LEVEL_FB = new AnalogOutput( USB1_IN_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( USB1_IN_LEVEL_FB__AnalogSerialOutput__, USB1_IN_LEVEL_FB );
         
-        USB2_IN_LEVEL_FB = new AnalogOutput( 3U, this );
-        m_AnalogOutputList.Add( 3U, USB2_IN_LEVEL_FB );
+        USB2_IN_LEVEL_FB = new AnalogOutput( USB2_IN_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( USB2_IN_LEVEL_FB__AnalogSerialOutput__, USB2_IN_LEVEL_FB );
         
-        HDMI_IN_LEVEL_FB = new AnalogOutput( 4U, this );
-        m_AnalogOutputList.Add( 4U, HDMI_IN_LEVEL_FB );
+        HDMI_IN_LEVEL_FB = new AnalogOutput( HDMI_IN_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( HDMI_IN_LEVEL_FB__AnalogSerialOutput__, HDMI_IN_LEVEL_FB );
         
-        ANALOG_IN_LEVEL_FB = new AnalogOutput( 5U, this );
-        m_AnalogOutputList.Add( 5U, ANALOG_IN_LEVEL_FB );
+        ANALOG_IN_LEVEL_FB = new AnalogOutput( ANALOG_IN_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( ANALOG_IN_LEVEL_FB__AnalogSerialOutput__, ANALOG_IN_LEVEL_FB );
         
-        ANALOG_OUT_LEVEL_FB = new AnalogOutput( 6U, this );
-        m_AnalogOutputList.Add( 6U, ANALOG_OUT_LEVEL_FB );
+        ANALOG_OUT_LEVEL_FB = new AnalogOutput( ANALOG_OUT_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( ANALOG_OUT_LEVEL_FB__AnalogSerialOutput__, ANALOG_OUT_LEVEL_FB );
         
-        USB1_OUT_LEVEL_FB = new AnalogOutput( 7U, this );
-        m_AnalogOutputList.Add( 7U, USB1_OUT_LEVEL_FB );
+        USB1_OUT_LEVEL_FB = new AnalogOutput( USB1_OUT_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( USB1_OUT_LEVEL_FB__AnalogSerialOutput__, USB1_OUT_LEVEL_FB );
         
-        USB2_OUT_LEVEL_FB = new AnalogOutput( 8U, this );
-        m_AnalogOutputList.Add( 8U, USB2_OUT_LEVEL_FB );
+        USB2_OUT_LEVEL_FB = new AnalogOutput( USB2_OUT_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( USB2_OUT_LEVEL_FB__AnalogSerialOutput__, USB2_OUT_LEVEL_FB );
         
-        HDMI_OUT_LEVEL_FB = new AnalogOutput( 9U, this );
-        m_AnalogOutputList.Add( 9U, HDMI_OUT_LEVEL_FB );
+        HDMI_OUT_LEVEL_FB = new AnalogOutput( HDMI_OUT_LEVEL_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( HDMI_OUT_LEVEL_FB__AnalogSerialOutput__, HDMI_OUT_LEVEL_FB );
         
-        INPUT1_INVERSION_FB = new AnalogOutput( 10U, this );
-        m_AnalogOutputList.Add( 10U, INPUT1_INVERSION_FB );
+        INPUT1_INVERSION_FB = new AnalogOutput( INPUT1_INVERSION_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( INPUT1_INVERSION_FB__AnalogSerialOutput__, INPUT1_INVERSION_FB );
         
-        INPUT2_INVERSION_FB = new AnalogOutput( 11U, this );
-        m_AnalogOutputList.Add( 11U, INPUT2_INVERSION_FB );
+        INPUT2_INVERSION_FB = new AnalogOutput( INPUT2_INVERSION_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( INPUT2_INVERSION_FB__AnalogSerialOutput__, INPUT2_INVERSION_FB );
         
-        INPUT3_INVERSION_FB = new AnalogOutput( 12U, this );
-        m_AnalogOutputList.Add( 12U, INPUT3_INVERSION_FB );
+        INPUT3_INVERSION_FB = new AnalogOutput( INPUT3_INVERSION_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( INPUT3_INVERSION_FB__AnalogSerialOutput__, INPUT3_INVERSION_FB );
         
-        AOUT_HDMI_SOURCE_FB = new AnalogOutput( 13U, this );
-        m_AnalogOutputList.Add( 13U, AOUT_HDMI_SOURCE_FB );
+        AOUT_HDMI_SOURCE_FB = new AnalogOutput( AOUT_HDMI_SOURCE_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AOUT_HDMI_SOURCE_FB__AnalogSerialOutput__, AOUT_HDMI_SOURCE_FB );
         
-        AOUT_ANALOG_SOURCE_FB = new AnalogOutput( 14U, this );
-        m_AnalogOutputList.Add( 14U, AOUT_ANALOG_SOURCE_FB );
+        AOUT_ANALOG_SOURCE_FB = new AnalogOutput( AOUT_ANALOG_SOURCE_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AOUT_ANALOG_SOURCE_FB__AnalogSerialOutput__, AOUT_ANALOG_SOURCE_FB );
         
-        AOUT_USB1_SOURCE_FB = new AnalogOutput( 15U, this );
-        m_AnalogOutputList.Add( 15U, AOUT_USB1_SOURCE_FB );
+        AOUT_USB1_SOURCE_FB = new AnalogOutput( AOUT_USB1_SOURCE_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AOUT_USB1_SOURCE_FB__AnalogSerialOutput__, AOUT_USB1_SOURCE_FB );
         
-        AOUT_USB2_SOURCE_FB = new AnalogOutput( 16U, this );
-        m_AnalogOutputList.Add( 16U, AOUT_USB2_SOURCE_FB );
+        AOUT_USB2_SOURCE_FB = new AnalogOutput( AOUT_USB2_SOURCE_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AOUT_USB2_SOURCE_FB__AnalogSerialOutput__, AOUT_USB2_SOURCE_FB );
         
-        TX__DOLLAR__ = new StringOutput( 17U, this );
-        m_StringOutputList.Add( 17U, TX__DOLLAR__ );
+        TX__DOLLAR__ = new StringOutput( TX__DOLLAR____AnalogSerialOutput__, this );
+        m_StringOutputList.Add( TX__DOLLAR____AnalogSerialOutput__, TX__DOLLAR__ );
         
-        STREAMERAPP_VERSION = new StringOutput( 18U, this );
-        m_StringOutputList.Add( 18U, STREAMERAPP_VERSION );
+        STREAMERAPP_VERSION = new StringOutput( STREAMERAPP_VERSION__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( STREAMERAPP_VERSION__AnalogSerialOutput__, STREAMERAPP_VERSION );
         
-        FX3_FIRMWARE = new StringOutput( 19U, this );
-        m_StringOutputList.Add( 19U, FX3_FIRMWARE );
+        FX3_FIRMWARE = new StringOutput( FX3_FIRMWARE__AnalogSerialOutput__, this );
+        m_StringOutputList.Add( FX3_FIRMWARE__AnalogSerialOutput__, FX3_FIRMWARE );
         
         FPGA_FIRMWARE = new StringOutput( FPGA_FIRMWARE__AnalogSerialOutput__, this );
         m_StringOutputList.Add( FPGA_FIRMWARE__AnalogSerialOutput__, FPGA_FIRMWARE );

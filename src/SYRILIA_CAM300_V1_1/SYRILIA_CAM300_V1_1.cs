@@ -1343,119 +1343,119 @@ public override object FunctionMain (  object __obj__ )
         SDELIMITER  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 2, this );
         SPAYLOADSEPARATOR  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 4, this );
         SPARAMETERSEPARATOR  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 1, this );
-        BLACKOUT = new Crestron.Logos.SplusObjects.DigitalInput( 0, this );
-        m_DigitalInputList.Add( 0, BLACKOUT );
+        BLACKOUT = new Crestron.Logos.SplusObjects.DigitalInput( BLACKOUT__DigitalInput__, this );
+        m_DigitalInputList.Add( BLACKOUT__DigitalInput__, BLACKOUT );
         
-        UNBLACKOUT = new Crestron.Logos.SplusObjects.DigitalInput( 1, this );
-        m_DigitalInputList.Add( 1, UNBLACKOUT );
+        UNBLACKOUT = new Crestron.Logos.SplusObjects.DigitalInput( UNBLACKOUT__DigitalInput__, this );
+        m_DigitalInputList.Add( UNBLACKOUT__DigitalInput__, UNBLACKOUT );
         
-        SAVEASDEFAULT = new Crestron.Logos.SplusObjects.DigitalInput( 2, this );
-        m_DigitalInputList.Add( 2, SAVEASDEFAULT );
+        SAVEASDEFAULT = new Crestron.Logos.SplusObjects.DigitalInput( SAVEASDEFAULT__DigitalInput__, this );
+        m_DigitalInputList.Add( SAVEASDEFAULT__DigitalInput__, SAVEASDEFAULT );
         
-        REBOOTDEVICE = new Crestron.Logos.SplusObjects.DigitalInput( 3, this );
-        m_DigitalInputList.Add( 3, REBOOTDEVICE );
+        REBOOTDEVICE = new Crestron.Logos.SplusObjects.DigitalInput( REBOOTDEVICE__DigitalInput__, this );
+        m_DigitalInputList.Add( REBOOTDEVICE__DigitalInput__, REBOOTDEVICE );
         
-        FACTORYDEFAULT = new Crestron.Logos.SplusObjects.DigitalInput( 4, this );
-        m_DigitalInputList.Add( 4, FACTORYDEFAULT );
+        FACTORYDEFAULT = new Crestron.Logos.SplusObjects.DigitalInput( FACTORYDEFAULT__DigitalInput__, this );
+        m_DigitalInputList.Add( FACTORYDEFAULT__DigitalInput__, FACTORYDEFAULT );
         
-        POLLALL = new Crestron.Logos.SplusObjects.DigitalInput( 5, this );
-        m_DigitalInputList.Add( 5, POLLALL );
+        POLLALL = new Crestron.Logos.SplusObjects.DigitalInput( POLLALL__DigitalInput__, this );
+        m_DigitalInputList.Add( POLLALL__DigitalInput__, POLLALL );
         
-        DEBUG = new Crestron.Logos.SplusObjects.DigitalInput( 6, this );
-        m_DigitalInputList.Add( 6, DEBUG );
+        DEBUG = new Crestron.Logos.SplusObjects.DigitalInput( DEBUG__DigitalInput__, this );
+        m_DigitalInputList.Add( DEBUG__DigitalInput__, DEBUG );
         
-        SAVE_PRESET_VALUE = new Crestron.Logos.SplusObjects.DigitalInput( 7, this );
-        m_DigitalInputList.Add( 7, SAVE_PRESET_VALUE );
+        SAVE_PRESET_VALUE = new Crestron.Logos.SplusObjects.DigitalInput( SAVE_PRESET_VALUE__DigitalInput__, this );
+        m_DigitalInputList.Add( SAVE_PRESET_VALUE__DigitalInput__, SAVE_PRESET_VALUE );
         
-        RECALL_PRESET_VALUE = new Crestron.Logos.SplusObjects.DigitalInput( 8, this );
-        m_DigitalInputList.Add( 8, RECALL_PRESET_VALUE );
+        RECALL_PRESET_VALUE = new Crestron.Logos.SplusObjects.DigitalInput( RECALL_PRESET_VALUE__DigitalInput__, this );
+        m_DigitalInputList.Add( RECALL_PRESET_VALUE__DigitalInput__, RECALL_PRESET_VALUE );
         
-        PAN_COUNTERCLOCKWISE = new Crestron.Logos.SplusObjects.DigitalInput( 9, this );
-        m_DigitalInputList.Add( 9, PAN_COUNTERCLOCKWISE );
+        PAN_COUNTERCLOCKWISE = new Crestron.Logos.SplusObjects.DigitalInput( PAN_COUNTERCLOCKWISE__DigitalInput__, this );
+        m_DigitalInputList.Add( PAN_COUNTERCLOCKWISE__DigitalInput__, PAN_COUNTERCLOCKWISE );
         
-        PAN_CLOCKWISE = new Crestron.Logos.SplusObjects.DigitalInput( 10, this );
-        m_DigitalInputList.Add( 10, PAN_CLOCKWISE );
+        PAN_CLOCKWISE = new Crestron.Logos.SplusObjects.DigitalInput( PAN_CLOCKWISE__DigitalInput__, this );
+        m_DigitalInputList.Add( PAN_CLOCKWISE__DigitalInput__, PAN_CLOCKWISE );
         
-        TILT_UP = new Crestron.Logos.SplusObjects.DigitalInput( 11, this );
-        m_DigitalInputList.Add( 11, TILT_UP );
+        TILT_UP = new Crestron.Logos.SplusObjects.DigitalInput( TILT_UP__DigitalInput__, this );
+        m_DigitalInputList.Add( TILT_UP__DigitalInput__, TILT_UP );
         
-        TILT_DOWN = new Crestron.Logos.SplusObjects.DigitalInput( 12, this );
-        m_DigitalInputList.Add( 12, TILT_DOWN );
+        TILT_DOWN = new Crestron.Logos.SplusObjects.DigitalInput( TILT_DOWN__DigitalInput__, this );
+        m_DigitalInputList.Add( TILT_DOWN__DigitalInput__, TILT_DOWN );
         
-        BLACKOUT_FB = new Crestron.Logos.SplusObjects.DigitalOutput( 0, this );
-        m_DigitalOutputList.Add( 0, BLACKOUT_FB );
+        BLACKOUT_FB = new Crestron.Logos.SplusObjects.DigitalOutput( BLACKOUT_FB__DigitalOutput__, this );
+        m_DigitalOutputList.Add( BLACKOUT_FB__DigitalOutput__, BLACKOUT_FB );
         
-        ACK_FB = new Crestron.Logos.SplusObjects.DigitalOutput( 1, this );
-        m_DigitalOutputList.Add( 1, ACK_FB );
+        ACK_FB = new Crestron.Logos.SplusObjects.DigitalOutput( ACK_FB__DigitalOutput__, this );
+        m_DigitalOutputList.Add( ACK_FB__DigitalOutput__, ACK_FB );
         
-        NACK_FB = new Crestron.Logos.SplusObjects.DigitalOutput( 2, this );
-        m_DigitalOutputList.Add( 2, NACK_FB );
+        NACK_FB = new Crestron.Logos.SplusObjects.DigitalOutput( NACK_FB__DigitalOutput__, this );
+        m_DigitalOutputList.Add( NACK_FB__DigitalOutput__, NACK_FB );
         
-        READYTOPOLL = new Crestron.Logos.SplusObjects.DigitalOutput( 3, this );
-        m_DigitalOutputList.Add( 3, READYTOPOLL );
+        READYTOPOLL = new Crestron.Logos.SplusObjects.DigitalOutput( READYTOPOLL__DigitalOutput__, this );
+        m_DigitalOutputList.Add( READYTOPOLL__DigitalOutput__, READYTOPOLL );
         
-        SOURCE = new Crestron.Logos.SplusObjects.AnalogInput( 0, this );
-        m_AnalogInputList.Add( 0, SOURCE );
+        SOURCE = new Crestron.Logos.SplusObjects.AnalogInput( SOURCE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( SOURCE__AnalogSerialInput__, SOURCE );
         
-        PTZ_CAM_INPUT_VALUE = new Crestron.Logos.SplusObjects.AnalogInput( 1, this );
-        m_AnalogInputList.Add( 1, PTZ_CAM_INPUT_VALUE );
+        PTZ_CAM_INPUT_VALUE = new Crestron.Logos.SplusObjects.AnalogInput( PTZ_CAM_INPUT_VALUE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( PTZ_CAM_INPUT_VALUE__AnalogSerialInput__, PTZ_CAM_INPUT_VALUE );
         
-        ZOOM_VALUE = new Crestron.Logos.SplusObjects.AnalogInput( 2, this );
-        m_AnalogInputList.Add( 2, ZOOM_VALUE );
+        ZOOM_VALUE = new Crestron.Logos.SplusObjects.AnalogInput( ZOOM_VALUE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( ZOOM_VALUE__AnalogSerialInput__, ZOOM_VALUE );
         
-        PRESET_VALUE = new Crestron.Logos.SplusObjects.AnalogInput( 3, this );
-        m_AnalogInputList.Add( 3, PRESET_VALUE );
+        PRESET_VALUE = new Crestron.Logos.SplusObjects.AnalogInput( PRESET_VALUE__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( PRESET_VALUE__AnalogSerialInput__, PRESET_VALUE );
         
-        INPUT1_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( 4, this );
-        m_AnalogInputList.Add( 4, INPUT1_INVERSION );
+        INPUT1_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( INPUT1_INVERSION__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( INPUT1_INVERSION__AnalogSerialInput__, INPUT1_INVERSION );
         
-        INPUT2_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( 5, this );
-        m_AnalogInputList.Add( 5, INPUT2_INVERSION );
+        INPUT2_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( INPUT2_INVERSION__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( INPUT2_INVERSION__AnalogSerialInput__, INPUT2_INVERSION );
         
-        INPUT3_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( 6, this );
-        m_AnalogInputList.Add( 6, INPUT3_INVERSION );
+        INPUT3_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( INPUT3_INVERSION__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( INPUT3_INVERSION__AnalogSerialInput__, INPUT3_INVERSION );
         
-        INPUT4_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( 7, this );
-        m_AnalogInputList.Add( 7, INPUT4_INVERSION );
+        INPUT4_INVERSION = new Crestron.Logos.SplusObjects.AnalogInput( INPUT4_INVERSION__AnalogSerialInput__, this );
+        m_AnalogInputList.Add( INPUT4_INVERSION__AnalogSerialInput__, INPUT4_INVERSION );
         
-        SOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 0, this );
-        m_AnalogOutputList.Add( 0, SOURCE_FB );
+        SOURCE_FB = new Crestron.Logos.SplusObjects.AnalogOutput( SOURCE_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( SOURCE_FB__AnalogSerialOutput__, SOURCE_FB );
         
-        DEVICEID_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 1, this );
-        m_AnalogOutputList.Add( 1, DEVICEID_FB );
+        DEVICEID_FB = new Crestron.Logos.SplusObjects.AnalogOutput( DEVICEID_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( DEVICEID_FB__AnalogSerialOutput__, DEVICEID_FB );
         
-        AIN1_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 2, this );
-        m_AnalogOutputList.Add( 2, AIN1_FB );
+        AIN1_FB = new Crestron.Logos.SplusObjects.AnalogOutput( AIN1_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AIN1_FB__AnalogSerialOutput__, AIN1_FB );
         
-        AIN2_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 3, this );
-        m_AnalogOutputList.Add( 3, AIN2_FB );
+        AIN2_FB = new Crestron.Logos.SplusObjects.AnalogOutput( AIN2_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AIN2_FB__AnalogSerialOutput__, AIN2_FB );
         
-        AIN3_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 4, this );
-        m_AnalogOutputList.Add( 4, AIN3_FB );
+        AIN3_FB = new Crestron.Logos.SplusObjects.AnalogOutput( AIN3_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AIN3_FB__AnalogSerialOutput__, AIN3_FB );
         
-        AIN4_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 5, this );
-        m_AnalogOutputList.Add( 5, AIN4_FB );
+        AIN4_FB = new Crestron.Logos.SplusObjects.AnalogOutput( AIN4_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AIN4_FB__AnalogSerialOutput__, AIN4_FB );
         
-        AOUT1_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 6, this );
-        m_AnalogOutputList.Add( 6, AOUT1_FB );
+        AOUT1_FB = new Crestron.Logos.SplusObjects.AnalogOutput( AOUT1_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( AOUT1_FB__AnalogSerialOutput__, AOUT1_FB );
         
-        ACFG_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 7, this );
-        m_AnalogOutputList.Add( 7, ACFG_FB );
+        ACFG_FB = new Crestron.Logos.SplusObjects.AnalogOutput( ACFG_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( ACFG_FB__AnalogSerialOutput__, ACFG_FB );
         
-        INPUT1_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 8, this );
-        m_AnalogOutputList.Add( 8, INPUT1_INVERSION_FB );
+        INPUT1_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( INPUT1_INVERSION_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( INPUT1_INVERSION_FB__AnalogSerialOutput__, INPUT1_INVERSION_FB );
         
-        INPUT2_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 9, this );
-        m_AnalogOutputList.Add( 9, INPUT2_INVERSION_FB );
+        INPUT2_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( INPUT2_INVERSION_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( INPUT2_INVERSION_FB__AnalogSerialOutput__, INPUT2_INVERSION_FB );
         
-        INPUT3_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 10, this );
-        m_AnalogOutputList.Add( 10, INPUT3_INVERSION_FB );
+        INPUT3_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( INPUT3_INVERSION_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( INPUT3_INVERSION_FB__AnalogSerialOutput__, INPUT3_INVERSION_FB );
         
-        INPUT4_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( 11, this );
-        m_AnalogOutputList.Add( 11, INPUT4_INVERSION_FB );
+        INPUT4_INVERSION_FB = new Crestron.Logos.SplusObjects.AnalogOutput( INPUT4_INVERSION_FB__AnalogSerialOutput__, this );
+        m_AnalogOutputList.Add( INPUT4_INVERSION_FB__AnalogSerialOutput__, INPUT4_INVERSION_FB );
         
-        TX__DOLLAR__ = new Crestron.Logos.SplusObjects.StringOutput( 12, this );
-        m_StringOutputList.Add( 12, TX__DOLLAR__ );
+        TX__DOLLAR__ = new Crestron.Logos.SplusObjects.StringOutput( TX__DOLLAR____AnalogSerialOutput__, this );
+        m_StringOutputList.Add( TX__DOLLAR____AnalogSerialOutput__, TX__DOLLAR__ );
         
         STREAMERAPP_VERSION = new Crestron.Logos.SplusObjects.StringOutput( STREAMERAPP_VERSION__AnalogSerialOutput__, this );
         m_StringOutputList.Add( STREAMERAPP_VERSION__AnalogSerialOutput__, STREAMERAPP_VERSION );
@@ -1493,11 +1493,11 @@ public override object FunctionMain (  object __obj__ )
         SUBNET_MASK = new Crestron.Logos.SplusObjects.StringOutput( SUBNET_MASK__AnalogSerialOutput__, this );
         m_StringOutputList.Add( SUBNET_MASK__AnalogSerialOutput__, SUBNET_MASK );
         
-        RX__DOLLAR__ = new Crestron.Logos.SplusObjects.BufferInput( 8, 65534, this );
-        m_StringInputList.Add( 8, RX__DOLLAR__ );
+        RX__DOLLAR__ = new Crestron.Logos.SplusObjects.BufferInput( RX__DOLLAR____AnalogSerialInput__, 65534, this );
+        m_StringInputList.Add( RX__DOLLAR____AnalogSerialInput__, RX__DOLLAR__ );
         
-        CONTROL = new Crestron.Logos.SplusObjects.UShortParameter( 10, this );
-        m_ParameterList.Add( 10, CONTROL );
+        CONTROL = new Crestron.Logos.SplusObjects.UShortParameter( CONTROL__Parameter__, this );
+        m_ParameterList.Add( CONTROL__Parameter__, CONTROL );
         
         
         POLLWAIT_Callback = new WaitFunction( POLLWAIT_CallbackFn );
