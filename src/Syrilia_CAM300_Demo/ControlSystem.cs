@@ -333,13 +333,13 @@ namespace Syrilia_CAM300_Demo
                 case "Blackout":
                     if ((bool)args.PropertyValue == false)
                     {
-                        TP.BooleanInput[(31)].BoolValue = false;
-                        TP.BooleanInput[(32)].BoolValue = true;
+                        TP.BooleanInput[31].BoolValue = false;
+                        TP.BooleanInput[32].BoolValue = true;
                     }
                     else
                     {
-                        TP.BooleanInput[(32)].BoolValue = false;
-                        TP.BooleanInput[(31)].BoolValue = true;
+                        TP.BooleanInput[32].BoolValue = false;
+                        TP.BooleanInput[31].BoolValue = true;
                     }
                     break;
                 case "SubnetMask":

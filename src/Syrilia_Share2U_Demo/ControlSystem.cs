@@ -330,8 +330,8 @@ namespace Syrilia_Share2U_Demo
                     TP.StringInput[53].StringValue = (string)args.PropertyValue;
                     break;
                 case "CurrentLayout":
-                    Layout l = (Layout)args.PropertyValue;
-                    switch (l)
+                    Layout layout = (Layout)args.PropertyValue;
+                    switch (layout)
                     {
                         case Layout.TwoWay_PictureByPicture:
                         case Layout.TwoWay_PictureByPicture_Dup:
@@ -389,9 +389,9 @@ namespace Syrilia_Share2U_Demo
     
             if (args.PropertyName.Contains("InversionStateFB["))
             {
-                uint x = Convert.ToUInt32(args.PropertyName.Substring("InversionStateFB[".Length, 1));
+                uint input = Convert.ToUInt32(args.PropertyName.Substring("InversionStateFB[".Length, 1));
                 uint[] joins = new uint[3];
-                switch (x)
+                switch (input)
                 {
                     case 1: //Side A
                         joins = new uint[] { 61, 62, 63 };
@@ -406,7 +406,7 @@ namespace Syrilia_Share2U_Demo
                         joins = new uint[] { 70, 71, 72 };
                         break;
                 }
-                switch (SHR2U_DRV.InversionStateFB[(int)x])
+                switch (SHR2U_DRV.InversionStateFB[(int)input])
                 {
                     case (InversionState.Standard):
                         TP.BooleanInput[joins[1]].BoolValue = false;
@@ -427,8 +427,8 @@ namespace Syrilia_Share2U_Demo
             }
             if (args.PropertyName.Contains("CurrentResolutions["))
             {
-                uint x = Convert.ToUInt32(args.PropertyName.Substring("CurrentResolutions[".Length, 1));
-                TP.StringInput[x + 10].StringValue = SHR2U_DRV.CurrentResolutions[(int)x];
+                uint input = Convert.ToUInt32(args.PropertyName.Substring("CurrentResolutions[".Length, 1));
+                TP.StringInput[input + 10].StringValue = SHR2U_DRV.CurrentResolutions[(int)input];
             }
         }
 

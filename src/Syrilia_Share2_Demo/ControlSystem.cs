@@ -355,9 +355,9 @@ namespace Syrilia_Share2_Demo
             }
             if(args.PropertyName.Contains("InversionStateFB["))
             {
-                uint number = Convert.ToUInt32(args.PropertyName.Substring("InversionStateFB[".Length, 1));
+                uint input = Convert.ToUInt32(args.PropertyName.Substring("InversionStateFB[".Length, 1));
                 var indices = new uint[3];
-                switch(number)
+                switch(input)
                 {
                     case(1):
                         indices = new uint[] { 61, 62, 63 };
@@ -372,7 +372,7 @@ namespace Syrilia_Share2_Demo
                         indices = new uint[] { 70, 71, 72 };
                         break;
                 }
-                switch( device.InversionStateFB[(int)number])
+                switch( device.InversionStateFB[(int)input])
                 {
                     case(InversionState.Normal):
                         TP.BooleanInput[indices[1]].BoolValue = false;
@@ -393,8 +393,8 @@ namespace Syrilia_Share2_Demo
             }
             if(args.PropertyName.Contains("CurrentResolutions["))
             {
-                var r = Convert.ToUInt32(args.PropertyName.Substring("CurrentResolutions[".Length, 1));
-                TP.StringInput[r+10].StringValue = device.CurrentResolutions[(int)r];
+                var input = Convert.ToUInt32(args.PropertyName.Substring("CurrentResolutions[".Length, 1));
+                TP.StringInput[input+10].StringValue = device.CurrentResolutions[(int)input];
             }
         }
         void OnSHARE2Debug(object sender, DebugEventArgs args)
@@ -405,7 +405,7 @@ namespace Syrilia_Share2_Demo
         {
             foreach (var j in joins)
                 list.BooleanInput[j].BoolValue = false;
-            list.BooleanInput[highjoin].BoolValue = true; ;
+            list.BooleanInput[highjoin].BoolValue = true;
         }
     }
 }
