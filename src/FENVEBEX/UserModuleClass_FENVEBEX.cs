@@ -286,9 +286,9 @@ namespace UserModule_FENVEBEX
             
             
             __context__.SourceCodeLine = 173;
-            SRESPONSETYPE  .UpdateValue ( EXTRACTRESPONSETYPE (  __context__ , SRCSTRING) . ToString() ) ; 
+            SRESPONSETYPE  .UpdateValue ( EXTRACTRESPONSETYPE (  __context__ , SRCSTRING)  ) ; 
             __context__.SourceCodeLine = 174;
-            SPAYLOAD  .UpdateValue ( EXTRACTPAYLOAD (  __context__ , SRCSTRING) . ToString() ) ; 
+            SPAYLOAD  .UpdateValue ( EXTRACTPAYLOAD (  __context__ , SRCSTRING)  ) ; 
             __context__.SourceCodeLine = 176;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( SRESPONSETYPE == "VIEW" ))  ) ) 
                 { 
@@ -794,12 +794,12 @@ namespace UserModule_FENVEBEX
         public void POLLWAIT_CallbackFn( object stateInfo )
         {
         
-            Wait __context__ = (Wait)stateInfo;
-            SplusExecutionContext __SplusExecutionContext__ = SplusThreadStartCode(__context__);
+            Wait __LocalWait__ = (Wait)stateInfo;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
             try
             {
-                __context__.RemoveFromList();
-                __SplusExecutionContext__.SourceCodeLine = 387;
+                __LocalWait__.RemoveFromList();
+                __context__.SourceCodeLine = 387;
                 READYTOPOLL  .Value = (ushort) ( 1 ) ; 
                 
                 
@@ -836,7 +836,7 @@ namespace UserModule_FENVEBEX
         try 
             { 
             __context__.SourceCodeLine = 447;
-            STEMP  .UpdateValue ( Functions.Gather ( SDELIMITER ,  (StringInput) RX__DOLLAR__ )  ) ; 
+            STEMP  .UpdateValue ( Functions.Gather ( SDELIMITER , RX__DOLLAR__ )  ) ; 
             __context__.SourceCodeLine = 448;
             CancelWait ( "POLLWAIT" ) ; 
             __context__.SourceCodeLine = 449;
@@ -887,9 +887,9 @@ namespace UserModule_FENVEBEX
             
             } 
             
-            catch ( Exception Y )
+            catch ( Exception __splus_exception__ )
                 {
-                new SimplPlusException( Y, this ) ;
+                new SimplPlusException( __splus_exception__, this ) ;
                 __context__.SourceCodeLine = 476;
                 if ( Functions.TestForTrue  ( ( DEBUG  .Value)  ) ) 
                     { 
@@ -1050,13 +1050,13 @@ namespace UserModule_FENVEBEX
     public void __SPLS_TMPVAR__WAITLABEL_0___CallbackFn( object stateInfo )
     {
     
-        Wait __context__ = (Wait)stateInfo;
-        SplusExecutionContext __SplusExecutionContext__ = SplusThreadStartCode(__context__);
+        Wait __LocalWait__ = (Wait)stateInfo;
+        SplusExecutionContext __context__ = SplusThreadStartCode(__LocalWait__);
         try
         {
-            __context__.RemoveFromList();
-            __SplusExecutionContext__.SourceCodeLine = 550;
-            SEND (  __SplusExecutionContext__ , "RST") ; 
+            __LocalWait__.RemoveFromList();
+            __context__.SourceCodeLine = 550;
+            SEND (  __context__ , "RST") ; 
             
             
         }
