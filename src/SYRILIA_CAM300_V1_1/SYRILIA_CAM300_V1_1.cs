@@ -581,7 +581,6 @@ namespace UserModule_SYRILIA_CAM300_V1_1
         object RX__DOLLAR___OnChange_0 ( Object __EventInfo__ )
         
             { 
-            SignalEventArgs __eI__ = (SignalEventArgs)__EventInfo__;
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__EventInfo__);
