@@ -1180,7 +1180,10 @@ namespace UserModule_FENVEBEX
                 } 
                 
             __context__.SourceCodeLine = 624;
-            SEND (  __context__ , LAYOUTNAME) ; 
+            if ( Functions.TestForTrue  ( Functions.Length( LAYOUTNAME ) ) ) 
+                { 
+                SEND (  __context__ , LAYOUTNAME) ; 
+                }
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
@@ -1964,10 +1967,9 @@ namespace UserModule_FENVEBEX
                 { 
                 __context__.SourceCodeLine = 910;
                 TXSTRING  .UpdateValue ( "AOUTHDMI" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_HDMI_SOURCE  .UshortValue) )  ) ; 
+                __context__.SourceCodeLine = 912;
+                SEND (  __context__ , TXSTRING) ; 
                 }
-            
-            __context__.SourceCodeLine = 912;
-            SEND (  __context__ , TXSTRING) ; 
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
@@ -1993,10 +1995,9 @@ namespace UserModule_FENVEBEX
                 { 
                 __context__.SourceCodeLine = 920;
                 TXSTRING  .UpdateValue ( "AOUTANALOG" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_ANALOG_SOURCE  .UshortValue) )  ) ; 
+                __context__.SourceCodeLine = 922;
+                SEND (  __context__ , TXSTRING) ; 
                 }
-            
-            __context__.SourceCodeLine = 922;
-            SEND (  __context__ , TXSTRING) ; 
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
@@ -2022,10 +2023,9 @@ namespace UserModule_FENVEBEX
                 { 
                 __context__.SourceCodeLine = 930;
                 TXSTRING  .UpdateValue ( "AOUTUSB1" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_USB1_SOURCE  .UshortValue) )  ) ; 
+                __context__.SourceCodeLine = 932;
+                SEND (  __context__ , TXSTRING) ; 
                 }
-            
-            __context__.SourceCodeLine = 932;
-            SEND (  __context__ , TXSTRING) ; 
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }
@@ -2051,10 +2051,9 @@ namespace UserModule_FENVEBEX
                 { 
                 __context__.SourceCodeLine = 940;
                 TXSTRING  .UpdateValue ( "AOUTUSB2" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_USB2_SOURCE  .UshortValue) )  ) ; 
+                __context__.SourceCodeLine = 942;
+                SEND (  __context__ , TXSTRING) ; 
                 }
-            
-            __context__.SourceCodeLine = 942;
-            SEND (  __context__ , TXSTRING) ; 
             
         }
         catch(Exception e) { ObjectCatchHandler(e); }

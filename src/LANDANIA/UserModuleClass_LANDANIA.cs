@@ -1264,7 +1264,10 @@ object LAYOUT_OnChange_8 ( Object __EventInfo__ )
                 } 
                 
                 __context__.SourceCodeLine = 616;
-                SEND (  __context__ , LAYOUTSTRING) ; 
+                if ( Functions.TestForTrue  ( Functions.Length( LAYOUTSTRING ) ) ) 
+                    { 
+                    SEND (  __context__ , LAYOUTSTRING) ; 
+                    }
                 
         
             }
@@ -2051,10 +2054,9 @@ object AOUT_HDMI_SOURCE_OnChange_33 ( Object __EventInfo__ )
                 { 
                 __context__.SourceCodeLine = 902;
                 STEMP  .UpdateValue ( "AOUTHDMI" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_HDMI_SOURCE  .UshortValue ) )  ) ; 
+                __context__.SourceCodeLine = 904;
+                SEND (  __context__ , STEMP) ; 
                 } 
-            
-            __context__.SourceCodeLine = 904;
-            SEND (  __context__ , STEMP) ; 
             
         
             }
@@ -2080,10 +2082,9 @@ object AOUT_HDMI_SOURCE_OnChange_33 ( Object __EventInfo__ )
                 { 
                 __context__.SourceCodeLine = 912;
                 STEMP  .UpdateValue ( "AOUTANALOG" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_ANALOG_SOURCE  .UshortValue ) )  ) ; 
+                __context__.SourceCodeLine = 914;
+                SEND (  __context__ , STEMP) ; 
                 } 
-            
-            __context__.SourceCodeLine = 914;
-            SEND (  __context__ , STEMP) ; 
             
         
             }
@@ -2109,10 +2110,9 @@ object AOUT_HDMI_SOURCE_OnChange_33 ( Object __EventInfo__ )
                 { 
                 __context__.SourceCodeLine = 922;
                 STEMP  .UpdateValue ( "AOUTUSB1" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_USB1_SOURCE  .UshortValue ) )  ) ; 
+                __context__.SourceCodeLine = 924;
+                SEND (  __context__ , STEMP) ; 
                 } 
-            
-            __context__.SourceCodeLine = 924;
-            SEND (  __context__ , STEMP) ; 
             
         
             }
@@ -2138,10 +2138,9 @@ object AOUT_HDMI_SOURCE_OnChange_33 ( Object __EventInfo__ )
                 { 
                 __context__.SourceCodeLine = 932;
                 STEMP  .UpdateValue ( "AOUTUSB2" + SPARAMETERSEPARATOR + Functions.ItoA (  (int) ( AOUT_USB2_SOURCE  .UshortValue ) )  ) ; 
+                __context__.SourceCodeLine = 934;
+                SEND (  __context__ , STEMP) ; 
                 } 
-            
-            __context__.SourceCodeLine = 934;
-            SEND (  __context__ , STEMP) ; 
             
         
             }
